@@ -1,0 +1,7 @@
+namespace DalteTix
+{
+    internal static class Globals
+    {
+        internal static object Lock = new object();
+    }
+}

@@ -1,0 +1,6 @@
+namespace SoltaDor.Core.Commom
+{
+    internal class NamespaceDoc
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace SoltaDor.Core.Control
+{
+    class NamespaceDoc
+    {
+    }
+}

@@ -1,0 +1,48 @@
+using System;
+using System.IO;
+using System.Text;
+using System.Collections;
+using System.Windows.Forms;
+
+namespace MetaEditor
+{
+    class cFileIO
+    {
+        public ArrayList ReadFile(string in_FileName)
+        {
+            try
+            {
+                ArrayList slReadData = new ArrayList();
+                StreamReader sr = new StreamReader(in_FileName, Encoding.Default);
+
+                while (sr.Peek() >= 0)
+                {
+                    string Line = sr.ReadLine();
+                    slReadData.Add(Line);
+                }
+
+                sr.Close();
+
+                return slReadData;
+            }
+            catch (Exception ex) { return null; }
+        }
+
+        public void WriteFile(string in_FileName, ArrayList in_Data, bool in_OverWriteFlag)
+        {
+            try
+            {
+                bool OverWriteFlag = in_OverWriteFlag;
+
+                StreamWriter outfile = new StreamWriter(in_FileName, OverWriteFlag, System.Text.Encoding.GetEncoding("utf-8"));
+
+                foreach (string wdata in in_Data)
+                {
+                    outfile.WriteLine(wdata);
+                }
+                outfile.Close();
+            }
+            catch (Exception ex) { }
+        }
+    }
+}

@@ -1,0 +1,16 @@
+using log4net.Layout;
+
+namespace Velnorio.BelbeTec.VelnorioLibrarySolution.UtilityLibrary.Log.Custom
+{
+    public class BelbeTecLogLayout : PatternLayout
+    {
+        public const string BelbeTecMessageConvertName = "Msg";
+
+        public BelbeTecLogLayout()
+        {
+            AddConverter(BelbeTecMessageConvertName, typeof(CBelbeTecLogConvert));
+
+        }
+
+    }
+}
