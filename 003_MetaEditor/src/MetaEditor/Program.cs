@@ -1,0 +1,14 @@
+using System;
+
+namespace MetaEditor
+{
+    static class Program
+    {
+        [STAThread]
+        static void Main()
+        {
+            cMain Main = new cMain();
+            Main.PostInitialize();
+        }
+    }
+}
