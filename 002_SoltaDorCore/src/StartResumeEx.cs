@@ -1,4 +1,4 @@
-using SoltaDor.Core.Commom.VelnorioStruct;
+using static SoltaDor.Core.Commom.VelnorioStruct;
 using System;
 using System.Collections.Generic;
 

@@ -1,4 +1,3 @@
-using SoltaDor.VelnorioTestElement;
 
 namespace SoltaDor.Core
 {

@@ -1,5 +1,5 @@
 using SoltaDor.Core.Inteface;
-using VelnorioStruct;
+using static SoltaDor.Core.Commom.VelnorioStruct;
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -4,9 +4,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
-using static SoltaDor.Core.Control.VelnorioCommandGetChannelInfoExFeed;
-using static SoltaDor.Core.Control.VelnorioCommandSetMetaVariableFeed;
-using static SoltaDor.Core.Control.VelnorioCommandUpdateMetaVariableAdvancedFeed;
+using static SoltaDor.Core.VelnorioCommandGetChannelInfoExFeed;
+using static SoltaDor.Core.VelnorioCommandSetMetaVariableFeed;
+using static SoltaDor.Core.VelnorioCommandUpdateMetaVariableAdvancedFeed;
 
 
 namespace SoltaDor.Core.Control

@@ -1,5 +1,5 @@
-using SoltaDor.Core.VelnorioSocketDelegateSet;
-using SoltaDor.Core.VelnorioSocketEventArgSet;
+using static SoltaDor.Core.Inteface.VelnorioSocketDelegateSet;
+using static SoltaDor.Core.Inteface.VelnorioSocketEventArgSet;
 using System;
 using System.Net;
 
