@@ -471,7 +471,7 @@ namespace SoltaDor.Core.Commom
             Length += (uint)StructBuffer.Length;
 
             VelnorioCommandCode code = VelnorioCommandLoginFeed.CTIVersionIsAllowResumeByMetavariables(version)
-                ? VelnorioCommandCode.THIRD_PARTY_CMD_GET_RESUME_DATA_EXTEND :
+                ? VelnorioCommandCode.THIRD_PARTY_CMD_GET_RESUME_DATA_BY_METAVARIABLES_CODE :
                 VelnorioCommandCode.THIRD_PARTY_CMD_GET_RESUME_DATA_CODE;
             var SendBuffer = SimpleWritePack(StructBuffer, code, Length);
             return socket.PostSendMessage(SendBuffer);

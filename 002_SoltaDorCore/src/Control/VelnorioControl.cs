@@ -314,7 +314,7 @@ namespace SoltaDor.Core.Control
         {
             bool result = SendPackHelper.PostGetStatusExtendInformation(socket, channel, getChannelType);
 
-            return true;
+            return result;
         }
 
         /// <summary>
