@@ -193,6 +193,22 @@ namespace Velnorio.BelbeTec.VelnorioLibrarySolution.UtilityLibrary
                 }
             }
         }
+
+        public static unsafe void StructCopy(byte* _pByteSrc, byte* _pByteDest, UInt32 _uSrcLength, UInt32 _uDestLength)
+        {
+            if (_uSrcLength >= _uDestLength)
+            {
+                System.Buffer.MemoryCopy(_pByteSrc, _pByteDest, _uDestLength, _uDestLength);
+            }
+            else
+            {
+                System.Buffer.MemoryCopy(_pByteSrc, _pByteDest, _uSrcLength, _uSrcLength);
+                for (UInt32 i = _uSrcLength; i < _uDestLength; ++i)
+                {
+                    _pByteDest[i] = 0;
+                }
+            }
+        }
         
     }
 }

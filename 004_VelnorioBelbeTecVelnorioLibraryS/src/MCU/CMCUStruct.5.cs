@@ -173,6 +173,7 @@ namespace Velnorio.BelbeTec.VelnorioLibrarySolution.UtilityLibrary.MCU
         [Flags]
         public enum EAuxFuncType
         {
+            None = 0,
             [EnumDescription(Desc = "ADC")]
             ADC = 0x00000001,
             [EnumDescription(Desc = "DI")]

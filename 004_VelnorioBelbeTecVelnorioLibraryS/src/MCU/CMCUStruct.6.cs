@@ -9,7 +9,7 @@ namespace Velnorio.BelbeTec.VelnorioLibrarySolution.UtilityLibrary.MCU
     /// </summary>
     [SuppressMessage("Microsoft.StyleCop.CSharp.OrderingRules", 
         "SA1201:ElementsMustAppearInTheCorrectOrder", Justification = "Reviewed.")]
-    public static class CMCUStruct
+    public static partial class CMCUStruct
     {
         /// <summary>
         /// The middle-processor version number index.

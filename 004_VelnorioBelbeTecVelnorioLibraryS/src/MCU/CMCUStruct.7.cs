@@ -336,7 +336,7 @@ namespace Velnorio.BelbeTec.VelnorioLibrarySolution.UtilityLibrary.MCU
             public St_McuVerDescription m_McuVerDsecrip;
         };
 
-        public struct IV_BOARDInfo_BELBETEC
+        public partial struct IV_BOARDInfo_BELBETEC
         {
             public ushort m_u16BoardType;
             public byte m_btBoardTypeVersion;

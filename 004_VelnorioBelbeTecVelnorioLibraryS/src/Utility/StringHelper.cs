@@ -776,7 +776,7 @@ namespace Velnorio.BelbeTec.VelnorioLibrarySolution.UtilityLibrary.Utility
 			return right;
 		}
 
-		public static void AppendSerialNumber(StringBuilder sb, IEnumerable<int> channels, string concat = ", ", int valueOffset = 1, string serial = "-")
+		public static void AppendSerialNumber(this StringBuilder sb, IEnumerable<int> channels, string concat = ", ", int valueOffset = 1, string serial = "-")
 		{
 			AppendSerialNumber(sb, CUtil.GetGroupSerial(channels), concat, valueOffset, serial);
 		}
