@@ -115,6 +115,54 @@ namespace SoltaDor.Core
             MVUD16 = 0;
         }
 
+        internal THIRD_PARTY_RESUME_DATA GetResumeData()
+        {
+            return new THIRD_PARTY_RESUME_DATA()
+            {
+                Cycle = Cycle,
+                TestTime = TestTime,
+                StepTime = StepTime,
+                CCapacity = CCapacity,
+                DCapacity = DCapacity,
+                CEnergy = CEnergy,
+                DEnergy = DEnergy,
+                TC_Time1 = TC_Time1,
+                TC_Time2 = TC_Time2,
+                TC_Time3 = TC_Time3,
+                TC_Time4 = TC_Time4,
+                TC_CCapacity1 = TC_CCapacity1,
+                TC_CCapacity2 = TC_CCapacity2,
+                TC_DCapacity1 = TC_DCapacity1,
+                TC_DCapacity2 = TC_DCapacity2,
+                TC_CEnergy1 = TC_CEnergy1,
+                TC_CEnergy2 = TC_CEnergy2,
+                TC_DEnergy1 = TC_DEnergy1,
+                TC_DEnergy2 = TC_DEnergy2,
+                MV_Counter1 = MV_Counter1,
+                MV_Counter2 = MV_Counter2,
+                MV_Counter3 = MV_Counter3,
+                MV_Counter4 = MV_Counter4,
+                ChargeCapacityTime = ChargeCapacityTime,
+                DischargeCapacityTime = DischargeCapacityTime,
+                MVUD1 = MVUD1,
+                MVUD2 = MVUD2,
+                MVUD3 = MVUD3,
+                MVUD4 = MVUD4,
+                MVUD5 = MVUD5,
+                MVUD6 = MVUD6,
+                MVUD7 = MVUD7,
+                MVUD8 = MVUD8,
+                MVUD9 = MVUD9,
+                MVUD10 = MVUD10,
+                MVUD11 = MVUD11,
+                MVUD12 = MVUD12,
+                MVUD13 = MVUD13,
+                MVUD14 = MVUD14,
+                MVUD15 = MVUD15,
+                MVUD16 = MVUD16
+            };
+        }
+
         internal  List<METAVARIABLE_DWORD> GetDWORDItems()
         {
            List< METAVARIABLE_DWORD> items = new List<METAVARIABLE_DWORD>();
