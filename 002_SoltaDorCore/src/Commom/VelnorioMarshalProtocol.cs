@@ -93,5 +93,60 @@ namespace SoltaDor.Core.Commom
                 return sendcmdlist;
             }
         }
+
+        /// <summary>
+        /// 从m_Bytes的StartPos处解析一个包（令牌、长度、命令、内容、校验码）
+        /// 返回false：需要更多数据；返回true：已消耗offset个字节（一个包，或为重新找到令牌而跳过的字节，此时cmd为null）
+        /// </summary>
+        private unsafe bool MakePack(IVelnorioSocket socket, out VelnorioCommand cmd, int StartPos, out int offset)
+        {
+            cmd = null;
+            offset = 0;
+            int HeadLength = VelnorioHeadProtocol.THIRD_PARTY_HEADER_SIZE;
+            int Available = m_LastIndex - StartPos;
+            fixed (byte* pBytes = m_Bytes)
+            {
+                byte* pStart = pBytes + StartPos;
+                int TokenPos = 0;
+                while (TokenPos + VelnorioHeadProtocol.HEAD_TOKEN_SIZE <= Available
+                    && *(ulong*)(pStart + TokenPos) != VelnorioHeadProtocol.Token)
+                {
+                    TokenPos++;
+                }
+                if (TokenPos != 0)
+                {
+                    // 丢弃令牌之前的字节；没找到令牌时保留末尾可能不完整的令牌
+                    offset = TokenPos;
+                    return TokenPos + VelnorioHeadProtocol.HEAD_TOKEN_SIZE <= Available;
+                }
+                if (Available < HeadLength)
+                {
+                    return false;
+                }
+                VelnorioStruct.THIRD_PARTY_HEADER* pHdr = (VelnorioStruct.THIRD_PARTY_HEADER*)pStart;
+                // 长度至少包含命令和校验码，且不超过一次接收的缓冲区
+                if (pHdr->dwLen < VelnorioHeadProtocol.GetPackBaseLength() || pHdr->dwLen > VelnorioSocketData.RECV_BUFFER_SIZE)
+                {
+                    offset = 1;
+                    return true;
+                }
+                int PackLength = HeadLength + (int)pHdr->dwLen;
+                if (Available < PackLength)
+                {
+                    return false;
+                }
+                int CheckPos = PackLength - VelnorioHeadProtocol.CHECK_CODE_LENGTH;
+                if (*(ushort*)(pStart + CheckPos) != VelnorioHeadProtocol.GetCalcCheckCode(pHdr, CheckPos))
+                {
+                    offset = 1;
+                    return true;
+                }
+                VelnorioStruct.THIRD_PARTY_CMD* pCmd = (VelnorioStruct.THIRD_PARTY_CMD*)(pStart + HeadLength);
+                byte* pContent = (byte*)(pCmd + 1);
+                cmd = VelnorioCommandFactory.CreateCommand(socket, pCmd, pContent, CheckPos - (int)(pContent - pStart));
+                offset = PackLength;
+                return true;
+            }
+        }
     }
 }

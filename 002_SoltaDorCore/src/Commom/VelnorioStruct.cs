@@ -205,6 +205,15 @@ namespace SoltaDor.Core.Commom
                 return (METAVARIABLE_QWORD*)VelnorioStruct.THIRD_PARTY_METAVARIABLES_LIST.GetDWordEndPtr(ptr) + (*ptr).qwordCount;
             }
             /// <summary>
+            /// 获取DWORD结束的位置（DWORD项紧跟在列表头之后）
+            /// </summary>
+            /// <param name="ptr"></param>
+            /// <returns></returns>
+            public static METAVARIABLE_DWORD* GetDWordEndPtr(THIRD_PARTY_METAVARIABLES_LIST* ptr)
+            {
+                return (METAVARIABLE_DWORD*)(ptr + 1) + (*ptr).dwordCount;
+            }
+            /// <summary>
             /// DWORD的大小
             /// </summary>
             /// <returns></returns>
