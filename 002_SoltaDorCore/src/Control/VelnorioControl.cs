@@ -198,6 +198,10 @@ namespace SoltaDor.Core.Control
                     OnUpLoadFileBack(cmd as VelnorioCommandUpLoadFileFeed); break;
                 case VelnorioCommandCode.THIRD_PARTY_CMD_NEW_OR_DELETE_FEED_CODE:
                     OnNewOrDeleteBack(cmd as VelnorioCommandNewOrDeleteFeed); break;
+                case VelnorioCommandCode.HIRD_PARTY_CMD_NEW_FOLDER_FEED_CODE:
+                    OnNewFolderBack(cmd as VelnorioCommandNewFolderFeed); break;
+                case VelnorioCommandCode.THIRD_PARTY_CMD_DELETE_FOLDER_FEED_CODE:
+                    OnDeleteFileBack(cmd as VelnorioCommandDeleteFileFeed); break;
                 case VelnorioCommandCode.THIRD_PARTY_CMD_UPDATE_PARAMETER_FEED:
                     OnUpdateParametersBack(cmd as VelnorioCommandUpdateParameterFeed); break;
 
