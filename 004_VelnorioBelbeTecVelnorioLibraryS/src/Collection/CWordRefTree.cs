@@ -15,7 +15,7 @@ namespace Velnorio.BelbeTec.VelnorioLibrarySolution.UtilityLibrary.Collection
 	public class CWordRefTree
 	{
         /// <summary>
-        /// Used only for child dictionaries; m_root is always created with default string equality.
+        /// Used for the root and the child dictionaries.
         /// </summary>
         private readonly IEqualityComparer<string> m_comparer;
 
@@ -31,6 +31,7 @@ namespace Velnorio.BelbeTec.VelnorioLibrarySolution.UtilityLibrary.Collection
         public CWordRefTree(IEqualityComparer<string> comparer)
         {
             m_comparer = comparer;
+            m_root = new Dictionary<string, CNode>(comparer);
         }
 
         public void AddRef(IEnumerable<string> key)

@@ -170,6 +170,8 @@ namespace Velnorio.BelbeTec.VelnorioLibrarySolution.UtilityLibrary.INI
                     }
                     else
                     {
+                        if (by == '\\' && i + 1 != iAsciiContentLen && "\\rn".IndexOf(content[i + 1]) >= 0)
+                            by = content[++i] == 'r' ? '\r' : content[i] == 'n' ? '\n' : '\\';
                         sb.Append(by);
                         i++;
                     }

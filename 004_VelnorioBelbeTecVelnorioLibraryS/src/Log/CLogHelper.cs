@@ -256,11 +256,11 @@ namespace Velnorio.BelbeTec.VelnorioLibrarySolution.UtilityLibrary.Log
         public static RollingFileAppender CreateRollingFileAppender<LayoutType>(string appenderName, string path = @"./Logs/", string datePattern = @"yyyy/'Log.'yyyy-MM-dd'.log'", string maxFileSize = "10MB", int maxSizeRollBackups = 12, string layoutConversionPattern = @"[%date] [%thread] [%-5level] %message%newline", RollingFileAppender.IDateTime dateTime = null)
         where LayoutType : PatternLayout, new()
         {
-            return CreateRollingFileAppender(typeof(LayoutType), false, appenderName, path, datePattern, maxFileSize, maxSizeRollBackups, layoutConversionPattern);
+            return CreateRollingFileAppender(typeof(LayoutType), false, appenderName, path, datePattern, maxFileSize, maxSizeRollBackups, layoutConversionPattern, dateTime);
         }
 
         private static RollingFileAppender CreateRollingFileAppender(
-            Type typePatternLayoutLayout, bool isUtcDateTime, string appenderName, string path = @"./Logs/", string datePattern = @"yyyy/'Log.'yyyy-MM-dd'.log'", string maxFileSize = "10MB", int maxSizeRollBackups = 12, string layoutConversionPattern = @"[%date] [%thread] [%-5level] %message%newline")
+            Type typePatternLayoutLayout, bool isUtcDateTime, string appenderName, string path = @"./Logs/", string datePattern = @"yyyy/'Log.'yyyy-MM-dd'.log'", string maxFileSize = "10MB", int maxSizeRollBackups = 12, string layoutConversionPattern = @"[%date] [%thread] [%-5level] %message%newline", RollingFileAppender.IDateTime dateTime = null)
         {
             RollingFileAppender appender = new RollingFileAppender();
             appender.Name = appenderName;
@@ -278,7 +278,9 @@ namespace Velnorio.BelbeTec.VelnorioLibrarySolution.UtilityLibrary.Log
 
             System.Reflection.Assembly a = typeof(RollingFileAppender).Assembly;
             RollingFileAppender.IDateTime dateTimeStrategy;
-            if (isUtcDateTime)
+            if (dateTime != null)
+                dateTimeStrategy = dateTime;
+            else if (isUtcDateTime)
             {
                 Type universalDateTimeType = a.GetType("log4net.Appender.RollingFileAppender+UniversalDateTime");
                 dateTimeStrategy = (RollingFileAppender.IDateTime)Activator.CreateInstance(universalDateTimeType);

@@ -217,7 +217,8 @@ namespace Velnorio.BelbeTec.VelnorioLibrarySolution.UtilityLibrary.Utility
                             }
                         }
 
-                        return CompareProperties<Object>(aProp.GetValue(obj1), aProp.GetValue(obj2), aProp.PropertyType);
+                        if (!CompareProperties<Object>(aProp.GetValue(obj1), aProp.GetValue(obj2), aProp.PropertyType))
+                            return false;
                     }
                 }
             }

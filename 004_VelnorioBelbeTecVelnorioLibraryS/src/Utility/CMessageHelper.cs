@@ -900,6 +900,7 @@ namespace Velnorio.BelbeTec.VelnorioLibrarySolution.UtilityLibrary.Utility
                 case EStartOrCalibResult.FramIVOutOfSectorBoardCfg:
                 case EStartOrCalibResult.FramIVOutOfSectorChannelCfg:
                 case EStartOrCalibResult.FramIVOutOfSectorIVAUXMap:
+                case EStartOrCalibResult.FramIVOutOfSectorIVPowerAdjCfg:
                 case EStartOrCalibResult.FramIVOutOfSectorREMain:
                     return @"IV Frame Out Of Sector: " +
                          ((CMCUStruct.EIV_FRAM_SECTOR)((int)result - (int)EStartOrCalibResult.FramIVOutOfSectorFRAM_Global))
@@ -1132,13 +1133,13 @@ namespace Velnorio.BelbeTec.VelnorioLibrarySolution.UtilityLibrary.Utility
             /// </summary>
             FramIVOutOfSectorIVAUXMap,
             /// <summary>
-            /// IV Data Out of Boundary REMain
-            /// </summary>
-            FramIVOutOfSectorREMain,
-            /// <summary>
             /// IV Data Out of Boundary IVPowerAdjCfg
             /// </summary>
             FramIVOutOfSectorIVPowerAdjCfg,
+            /// <summary>
+            /// IV Data Out of Boundary REMain
+            /// </summary>
+            FramIVOutOfSectorREMain,
 
             /// <summary>
             /// IV Data Out of Boundary ERRORNotFM25V10

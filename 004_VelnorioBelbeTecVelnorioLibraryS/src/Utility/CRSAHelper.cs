@@ -33,16 +33,16 @@ namespace Velnorio.BelbeTec.VelnorioLibrarySolution.UtilityLibrary.Utility
         public CRSAHelper(String _strPath)
         {
             m_strFilePath = _strPath;
-            PublicKeyPath = _strPath + PUBLIC_KEY_FILENAME;
-            PrivateKeyPath = _strPath + PRIVATE_KEY_FILENAME;
+            PublicKeyPath = Path.Combine(_strPath, PUBLIC_KEY_FILENAME);
+            PrivateKeyPath = Path.Combine(_strPath, PRIVATE_KEY_FILENAME);
             GenerateKeys(m_strFilePath);
         }
 
         public CRSAHelper(String _strPath, Int32 _nDay)
         {
             m_strFilePath = _strPath;
-            PublicKeyPath = _strPath + PUBLIC_KEY_FILENAME;
-            PrivateKeyPath = _strPath + PRIVATE_KEY_FILENAME;
+            PublicKeyPath = Path.Combine(_strPath, PUBLIC_KEY_FILENAME);
+            PrivateKeyPath = Path.Combine(_strPath, PRIVATE_KEY_FILENAME);
             GenerateKeys(m_strFilePath, _nDay);
         }
         #endregion

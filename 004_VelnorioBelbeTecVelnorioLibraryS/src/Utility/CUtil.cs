@@ -388,7 +388,7 @@ namespace Velnorio.BelbeTec.VelnorioLibrarySolution.UtilityLibrary.Utility
             {
                 int mid = left + ((right - left) >> 1);      // Avoid overflow
                 int result = cmp.Compare(src[mid], value);
-                if (result == -1)
+                if (result < 0)
                     left = mid + 1;
                 else
                     right = mid - 1;
@@ -401,7 +401,7 @@ namespace Velnorio.BelbeTec.VelnorioLibrarySolution.UtilityLibrary.Utility
             {
                 int mid = left + ((right - left) >> 1);      // Avoid overflow
                 int result = compareFunc.Invoke(src[mid]);
-                if (result == -1)
+                if (result < 0)
                     left = mid + 1;
                 else right = mid - 1;
             }
@@ -995,7 +995,7 @@ namespace Velnorio.BelbeTec.VelnorioLibrarySolution.UtilityLibrary.Utility
                     strTemp = string.Format("{0}{1}", strArray[i], chSplitChar);
                     strValue += strTemp;
                 }
-                strValue.Trim();
+                strValue = strValue.Remove(strValue.Length - 1);
             }
 
             return strValue;

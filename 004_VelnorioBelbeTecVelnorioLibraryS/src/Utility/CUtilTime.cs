@@ -135,7 +135,8 @@ namespace Velnorio.BelbeTec.VelnorioLibrarySolution.UtilityLibrary.Utility
                 return true;
             }
 
-            String[] timeValues = timeValue.Split(':');
+            bool isNegative = timeValue[0] == '-';
+            String[] timeValues = (isNegative ? timeValue.Substring(1) : timeValue).Split(':');
             int nCount = timeValues.Length;
             if (nCount > 4)
             {
@@ -156,7 +157,7 @@ namespace Velnorio.BelbeTec.VelnorioLibrarySolution.UtilityLibrary.Utility
                 ret += (decimal)(value * TimeSpanScaleSeconds[(i++)]);
             }
 
-            result = (double)ret;
+            result = (double)(isNegative ? -ret : ret);
             return true;
         }
 

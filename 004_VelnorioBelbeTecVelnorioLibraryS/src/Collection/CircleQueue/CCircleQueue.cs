@@ -22,7 +22,7 @@ namespace Velnorio.BelbeTec.VelnorioLibrarySolution.UtilityLibrary.Collection.Ci
 
         protected T[] m_Queue;
 
-        public CCircleQueue()
+        public CCircleQueue() : this(QUEUE_DEFAULT_SIZE)
         {
         }
 

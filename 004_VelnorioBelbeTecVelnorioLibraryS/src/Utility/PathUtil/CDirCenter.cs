@@ -366,7 +366,7 @@ namespace Velnorio.BelbeTec.VelnorioLibrarySolution.UtilityLibrary.Utility.PathU
             if (string.IsNullOrEmpty(_strPath))
                 return string.Empty;
 
-            if (IsDirectorySeparatorChar(_strPath[0]))
+            if (!IsDirectorySeparatorChar(_strPath[0]))
             {
                 return DirectorySeparatorChar + _strPath;
             }
@@ -857,7 +857,7 @@ namespace Velnorio.BelbeTec.VelnorioLibrarySolution.UtilityLibrary.Utility.PathU
 			int pos = strDirector.LastIndexOf('\\');
 			if (pos >= 0)
 			{
-				strDirector = strDirector.Replace(strDirector.Substring(pos), string.Empty);
+				strDirector = strDirector.Substring(0, pos);
 			}
 
 			return strDirector;

@@ -122,9 +122,9 @@ namespace Velnorio.BelbeTec.VelnorioLibrarySolution.UtilityLibrary.Utility.PathU
         public const string SysVersionInfoSuffix = "sysinfo";
 
         /// <summary>
-        /// Schedule Extension Name with Dot (.sdx)
+        /// Schedule Extension Name with Dot (.sdu)
         /// </summary>
-        public const string OldScheduleExt = "." + ScheduleSuffix;
+        public const string OldScheduleExt = "." + OldScheduleSuffix;
 
         /// <summary>
         /// Schedule Extension Name with Dot (.sdx)
