@@ -97,8 +97,8 @@ namespace Velnorio.BelbeTec.VelnorioLibrarySolution.UtilityLibrary.ChannelLog
             CFileDescription[] desc = Array.Empty<CFileDescription>();
 
             // The empty catch swallows any exception from a record and the outer loop resumes
-            // consumption, so that record is lost. The loop exits only after adding is completed.
-            while (!m_tasks.IsAddingCompleted)
+            // consumption, so that record is lost. The loop exits once adding is completed and the queue is drained.
+            while (!m_tasks.IsCompleted)
             {
                 try
                 {
