@@ -270,6 +270,7 @@ namespace MetaEditor
                 Cursor current = Cursor.Current;
                 Cursor.Current = Cursors.WaitCursor;
                 lstSelectableFiles.BeginUpdate();
+                lstSelectableFiles.Items.Clear();
                 foreach (string[] sFile in in_sFileList) {
                     lstSelectableFiles.Items.Add(new ListViewItem(sFile));
                 }
