@@ -107,7 +107,7 @@ namespace DalteTix
                                                 address,
                                                 port,
                                                 50000,
-                                                ref nError);
+                                                out nError);
                 }
                 catch (Exception)
                 {
