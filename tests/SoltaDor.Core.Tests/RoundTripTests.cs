@@ -22,14 +22,14 @@ namespace SoltaDor.Core.Tests
         public readonly CtiServer Server;
         public readonly VelnorioClient Client = new VelnorioClient();
         public readonly VelnorioControlLabView Lab = new VelnorioControlLabView();
-        public readonly BlockingCollection<VelnorioSocketEventArgs> Connection = new BlockingCollection<VelnorioSocketEventArgs>();
+        public readonly BlockingCollection<ConnectionChange> Connection = new BlockingCollection<ConnectionChange>();
         readonly BlockingCollection<VelnorioCommand> m_Replies = new BlockingCollection<VelnorioCommand>();
 
         public Session(bool login = true)
         {
             Server = new CtiServer(new Dictionary<string, string> { { "admin", "secret" } }, Root, 3, 4711);
             int port = Server.Start(0);
-            Client.OnConnectionChanged += (s, e) => Connection.Add(new VelnorioSocketEventArgs(e.Connected, e.Exp));
+            Client.OnConnectionChanged += (s, e) => Connection.Add(new ConnectionChange(e.Connected, e.Exp));
             Lab.LoginFeedEvent += Add; Lab.LogicConnectFeedEvent += Add; Lab.GetSerialNumFeedEvent += Add;
             Lab.GetChannelFeedEvent += Add; Lab.GetChannelsDataSimpleModeFeedBackEvent += Add; Lab.GetChannelsDataMinimalistModeFeedBackEvent += Add;
             Lab.GetStatusExtendInformationFeedEvent += Add; Lab.AssignSchFeedBackEvent += Add; Lab.AssignFileFeedBackEvent += Add;
@@ -49,9 +49,9 @@ namespace SoltaDor.Core.Tests
 
         void Add<T>(T cmd) where T : VelnorioCommand => m_Replies.Add(cmd);
 
-        public VelnorioSocketEventArgs NextConnection()
+        public ConnectionChange NextConnection()
         {
-            Assert.True(Connection.TryTake(out VelnorioSocketEventArgs e, 5000), "no OnConnectionChanged");
+            Assert.True(Connection.TryTake(out ConnectionChange e, 5000), "no OnConnectionChanged");
             return e;
         }
 
@@ -81,11 +81,11 @@ namespace SoltaDor.Core.Tests
         }
     }
 
-    struct VelnorioSocketEventArgs
+    struct ConnectionChange
     {
         public readonly bool Connected;
         public readonly Exception Exp;
-        public VelnorioSocketEventArgs(bool connected, Exception exp) { Connected = connected; Exp = exp; }
+        public ConnectionChange(bool connected, Exception exp) { Connected = connected; Exp = exp; }
     }
 
     /// <summary>Jobs 11-17 through VelnorioClient and VelnorioControlLabView against the CTI stand-in.</summary>
@@ -108,8 +108,8 @@ namespace SoltaDor.Core.Tests
             int port = server.Start(0);
             server.Stop();
             var client = new VelnorioClient();
-            var changes = new BlockingCollection<VelnorioSocketEventArgs>();
-            client.OnConnectionChanged += (c, e) => changes.Add(new VelnorioSocketEventArgs(e.Connected, e.Exp));
+            var changes = new BlockingCollection<ConnectionChange>();
+            client.OnConnectionChanged += (c, e) => changes.Add(new ConnectionChange(e.Connected, e.Exp));
             Assert.Equal(0, client.ConnectAsync("127.0.0.1", port, 3000, out int _));
             Assert.True(changes.TryTake(out var refused, 5000));
             Assert.False(refused.Connected);
