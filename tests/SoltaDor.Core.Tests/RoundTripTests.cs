@@ -97,9 +97,13 @@ namespace SoltaDor.Core.Tests
             using (var s = new Session(login: false))
             {
                 s.Client.ShutDown();
-                var e = s.NextConnection();
-                Assert.False(e.Connected);
-                Assert.Null(e.Exp);
+                // under Mono the closed socket's pending receive may report its own disconnection first
+                ConnectionChange e;
+                do
+                {
+                    e = s.NextConnection();
+                    Assert.False(e.Connected);
+                } while (e.Exp != null);
                 Assert.False(s.Client.IsConnected());
             }
 

@@ -48,6 +48,16 @@ namespace UtilityLibrary.Tests
                 CDirCenter.StartNotSeparatorInsertSeparator(input.Replace('/', System.IO.Path.DirectorySeparatorChar)));
         }
 
+        [Theory]
+        [InlineData("w/a.sdx", "w")]
+        [InlineData("a/b/c.sdx", "a/b")]
+        [InlineData("/c.sdx", "")]
+        [InlineData("c.sdx", "")]
+        public void GetPathPrefixKeepsAOneCharacterFirstFolder(string path, string expected)
+        {
+            Assert.Equal(expected, CDirCenter.GetPathPrefix(path));
+        }
+
         [Fact]
         public void GetDirectoryPathCutsOnlyTheLastSegment()
         {
@@ -108,6 +118,20 @@ namespace UtilityLibrary.Tests
             Assert.True(CCompareHelper.CompareProperties(a, a, typeof(Holder)));
         }
 
+        public class Lists
+        {
+            public int[] Numbers { get; set; }
+            public List<int> Items { get; set; }
+        }
+
+        [Fact]
+        public void ComparePropertiesComparesValueElementsAndSkipsIndexers()
+        {
+            Assert.False(CCompareHelper.CompareProperties(new Lists { Numbers = new[] { 1, 2 } }, new Lists { Numbers = new[] { 1, 3 } }, typeof(Lists)));
+            Assert.True(CCompareHelper.CompareProperties(new Lists { Numbers = new[] { 1, 2 }, Items = new List<int> { 4 } },
+                new Lists { Numbers = new[] { 1, 2 }, Items = new List<int> { 4 } }, typeof(Lists)));
+        }
+
         private sealed class FixedDate : RollingFileAppender.IDateTime
         {
             public DateTime Now => new DateTime(2001, 2, 3, 4, 5, 6);
@@ -132,6 +156,28 @@ namespace UtilityLibrary.Tests
         {
             Assert.Equal(expected, CMessageHelper.ToStartOrCalibResult(sector, false));
             Assert.Equal("IV Frame Out Of Sector: " + sector, CMessageHelper.GetStartOrCalibResultMeesage(expected));
+        }
+
+        [Fact]
+        public void NotFM25V10SectorsGiveTheirOwnResultsAndMessages()
+        {
+            var results = new[]
+            {
+                CMessageHelper.ToStartOrCalibResult(CMCUStruct.EIV_FRAM_SECTOR.FramSector_ERRORNotFM25V10, true),
+                CMessageHelper.ToStartOrCalibResult(CMCUStruct.EIV_FRAM_SECTOR.FramSector_ERRORNotFM25V10, false),
+                CMessageHelper.ToStartOrCalibResult(CMCUStruct.EAux_FRAM_SECTOR.FramSector_ERRORAuxNotFM25V10, true),
+                CMessageHelper.ToStartOrCalibResult(CMCUStruct.EAux_FRAM_SECTOR.FramSector_ERRORAuxNotFM25V10, false),
+            };
+            Assert.Equal(new[]
+            {
+                CMessageHelper.EStartOrCalibResult.FramIVDataERRORNotFM25V10, CMessageHelper.EStartOrCalibResult.FramIVOutOfSectorERRORNotFM25V10,
+                CMessageHelper.EStartOrCalibResult.FramAuxDataSectorERRORAuxNotFM25V10, CMessageHelper.EStartOrCalibResult.FramAuxOutOfSectorERRORAuxNotFM25V10,
+            }, results);
+            Assert.Equal(new[]
+            {
+                "IV Frame Data Error: FramSector_ERRORNotFM25V10", "IV Frame Out Of Sector: FramSector_ERRORNotFM25V10",
+                "Aux Frame Data Error: FramSector_ERRORAuxNotFM25V10", "Aux Frame Out Of Sector: FramSector_ERRORAuxNotFM25V10",
+            }, results.Select(r => CMessageHelper.GetStartOrCalibResultMeesage(r)));
         }
 
         [Fact]

@@ -172,6 +172,8 @@ namespace Velnorio.BelbeTec.VelnorioLibrarySolution.UtilityLibrary.Utility
                 PropertyInfo[] properties = t.GetProperties(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
                 foreach (PropertyInfo aProp in properties)
                 {
+                    if (aProp.GetIndexParameters().Length > 0)
+                        continue;
                     if (IsCanCompare(aProp.PropertyType))
                     {
                         if (aProp.GetValue(obj1) == null && aProp.GetValue(obj2) == null)
@@ -210,7 +212,12 @@ namespace Velnorio.BelbeTec.VelnorioLibrarySolution.UtilityLibrary.Utility
                                     return false;
                                 }
 
-                                if (!CompareProperties<Object>(array1.GetValue(i), array2.GetValue(i), array1.GetValue(i).GetType()))
+                                if (IsCanCompare(array1.GetValue(i).GetType()))
+                                {
+                                    if (!array1.GetValue(i).Equals(array2.GetValue(i)))
+                                        return false;
+                                }
+                                else if (!CompareProperties<Object>(array1.GetValue(i), array2.GetValue(i), array1.GetValue(i).GetType()))
                                 {
                                     return false;
                                 }

@@ -735,6 +735,8 @@ namespace Velnorio.BelbeTec.VelnorioLibrarySolution.UtilityLibrary.Utility
         /// or that the data is empty (false).</param>
         public static EStartOrCalibResult ToStartOrCalibResult(CMCUStruct.EIV_FRAM_SECTOR sector, bool isDataError)
         {
+            if (sector == CMCUStruct.EIV_FRAM_SECTOR.FramSector_ERRORNotFM25V10)
+                return isDataError ? EStartOrCalibResult.FramIVDataERRORNotFM25V10 : EStartOrCalibResult.FramIVOutOfSectorERRORNotFM25V10;
             if (isDataError)
                 return (EStartOrCalibResult)((int)EStartOrCalibResult.FramIVDataFRAM_Global + (int)sector);
             return (EStartOrCalibResult)((int)EStartOrCalibResult.FramIVOutOfSectorFRAM_Global + (int)sector);
@@ -748,6 +750,8 @@ namespace Velnorio.BelbeTec.VelnorioLibrarySolution.UtilityLibrary.Utility
         /// or that the data is empty (false).</param>
         public static EStartOrCalibResult ToStartOrCalibResult(CMCUStruct.EAux_FRAM_SECTOR sector, bool isDataError)
         {
+            if (sector == CMCUStruct.EAux_FRAM_SECTOR.FramSector_ERRORAuxNotFM25V10)
+                return isDataError ? EStartOrCalibResult.FramAuxDataSectorERRORAuxNotFM25V10 : EStartOrCalibResult.FramAuxOutOfSectorERRORAuxNotFM25V10;
             if (isDataError)
                 return (EStartOrCalibResult)((int)EStartOrCalibResult.FramAuxDataSectorFRAMGlobal + (int)sector);
             return (EStartOrCalibResult)((int)EStartOrCalibResult.FramAuxOutOfSectorFRAMGlobal + (int)sector);

@@ -1222,7 +1222,7 @@ namespace Velnorio.BelbeTec.VelnorioLibrarySolution.UtilityLibrary.Utility.PathU
                 if (ch == Path.DirectorySeparatorChar || ch == Path.AltDirectorySeparatorChar)
                 {
                     // no path
-                    if(ptr == 0)
+                    if(ptr < 0)
                         return string.Empty;
 
                     return path.Substring(0, ptr + 1);
