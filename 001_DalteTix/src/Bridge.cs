@@ -94,6 +94,7 @@ namespace DalteTix
 
             if (!m_bConnected)
             {
+                ((IBridge)this).Disconnect();
                 velnorioClient = new VelnorioClient();
                 velnorioClient.OnConnectionChanged
                             += velnorioClient_OnConnectionChanged;
@@ -116,11 +117,21 @@ namespace DalteTix
 
                 if (0 != nConn)
                 {
+                     ((IBridge)this).Disconnect();
                      return false;
                 }
 
                 //Wait for Connection.
-                m_bConnected = eventConnect.WaitOne(50000);
+                if (!eventConnect.WaitOne(50000))
+                {
+                    m_bConnected = false;
+                }
+
+                if (!m_bConnected)
+                {
+                    ((IBridge)this).Disconnect();
+                    return false;
+                }
             }
 
             if (m_bConnected && !m_bLoggedIn)
@@ -137,13 +148,19 @@ namespace DalteTix
 
         bool IBridge.Disconnect()
         {
-            velnorioControl.Exit();
-            velnorioControl = null;
+            if (velnorioControl != null)
+            {
+                velnorioControl.Exit();
+                velnorioControl = null;
+            }
 
 
-            velnorioClient.OnConnectionChanged -= velnorioClient_OnConnectionChanged;
-            velnorioClient.ShutDown();
-            velnorioClient = null;
+            if (velnorioClient != null)
+            {
+                velnorioClient.OnConnectionChanged -= velnorioClient_OnConnectionChanged;
+                velnorioClient.ShutDown();
+                velnorioClient = null;
+            }
 
             m_bConnected = false;
             m_bLoggedIn = false;
@@ -174,8 +191,10 @@ namespace DalteTix
 
             if (m_bLoggedIn)
             {
-                ((IBridge)this).DoScan();
-                m_nCircuits = velnorioControl.m_ChannelDataLast.m_Channels.Count;
+                if (((IBridge)this).DoScan())
+                {
+                    m_nCircuits = velnorioControl.m_ChannelDataLast.m_Channels.Count;
+                }
             }
 
             return m_bLoggedIn;

@@ -86,8 +86,33 @@ namespace DalteTix.Tests
         }
 
         [Fact]
+        public void ConnectAfterTheServerDroppedTheSessionLogsInAgain()
+        {
+            Assert.True(m_Bridge.Connect("127.0.0.1", m_Port, "operator", "pw1"));
+            m_Server.Stop();
+            for (int i = 0; i < 100 && m_Bridge.IsConnected; i++)
+                System.Threading.Thread.Sleep(50);
+            Assert.False(m_Bridge.IsConnected);
+
+            var other = new CtiServer(new Dictionary<string, string> { { "operator", "pw2" } }, m_Root, 4, 1002) { Log = null };
+            int otherPort = other.Start(0);
+            try
+            {
+                Assert.False(m_Bridge.Connect("127.0.0.1", otherPort, "operator", "pw1"));
+                Assert.True(m_Bridge.Connect("127.0.0.1", otherPort, "operator", "pw2"));
+                Assert.True(m_Bridge.DoScan());
+                m_Bridge.Disconnect();
+            }
+            finally
+            {
+                other.Stop();
+            }
+        }
+
+        [Fact]
         public void DisconnectClosesTheSessionAndAllowsANewOne()
         {
+            Assert.True(((IBridge)new Bridge()).Disconnect());
             Assert.True(m_Bridge.Connect("127.0.0.1", m_Port, "operator", "pw1"));
             Assert.True(m_Bridge.Disconnect());
             Assert.False(m_Bridge.IsConnected);
