@@ -36,7 +36,7 @@ namespace SoltaDor.Core.Commom
         public static extern int GetTimeZoneInformation(out TimeZoneInformation lpTimeZoneInformation);
         #endregion
 
-        [DllImport("kernel32.dll", CharSet = CharSet.Auto)]
+        [DllImport("kernel32.dll", CharSet = CharSet.Auto, SetLastError = true)]
         private static extern bool SetTimeZoneInformation([In] ref TimeZoneInformation lpTimeZoneInformation);
 
         /// <summary>
@@ -64,7 +64,10 @@ namespace SoltaDor.Core.Commom
         /// </summary>        
         public static void SetTimeZone(TimeZoneInformation tzi)
         {
-            SetTimeZoneInformation(ref tzi);
+            if (!SetTimeZoneInformation(ref tzi))
+            {
+                throw new System.ComponentModel.Win32Exception(Marshal.GetLastWin32Error());
+            }
         }
 
         /// <summary>
@@ -76,7 +79,7 @@ namespace SoltaDor.Core.Commom
             double hours;
             if (TimeZone.CurrentTimeZone.IsDaylightSavingTime(DateTime.Now))
             {
-                hours = GetTimeZone().daylightBias / -60;
+                hours = GetTimeZone().daylightBias / -60.0;
             }
             else
             {
