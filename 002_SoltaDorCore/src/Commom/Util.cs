@@ -170,6 +170,7 @@ namespace SoltaDor.Core.Commom
                 MD5 md5 = new MD5CryptoServiceProvider();
 
                 byte[] retVal = md5.ComputeHash(bytedata);
+                md5.Clear();
 
                 StringBuilder sb = new StringBuilder();
                 for (int i = 0; i < retVal.Length; i++)
@@ -193,6 +194,7 @@ namespace SoltaDor.Core.Commom
                 MD5 md5 = new MD5CryptoServiceProvider();
 
                 byte[] retVal = md5.ComputeHash(bytedata);
+                md5.Clear();
                 return retVal;
             }
             catch (Exception)
