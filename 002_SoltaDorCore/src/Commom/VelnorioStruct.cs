@@ -160,7 +160,7 @@ namespace SoltaDor.Core.Commom
             public Int64 i64Value;  //数据值：有符号64bit
 
             [FieldOffset(4)]
-            public Int64 u64Value;  //数据值：无符号64bit
+            public UInt64 u64Value;  //数据值：无符号64bit
 
             [FieldOffset(4)]
             public Double dValue;  //数据值：double类型
