@@ -145,7 +145,7 @@ namespace MetaFileCreator.Tests
         {
             var run = FormDriver.Run(null, TypeFolder(), Select("lstSelectableFiles", 0, 2),
                 f => f.Get<Button>("btnAdd_File").PerformClick(),
-                AddMeta("Operator", "Tanaka"), AddMeta("Cell", "C-12"),
+                AddMeta("Operator", "Tanaka"), AddMeta("Cell", "C-12"), AddMeta("Lab", "R&D <2>"),
                 f => f.Get<Button>("btnCreate").PerformClick());
             Assert.Equal(new[] { "Creating hdrxml file is Completed." }, run.MessageBoxes);
             Assert.False(File.Exists(Path.Combine(m_Root, "b.dat.hdrxml")));
@@ -153,7 +153,7 @@ namespace MetaFileCreator.Tests
             {
                 var headers = System.Xml.Linq.XDocument.Load(Path.Combine(m_Root, created)).Descendants("Header")
                     .Select(h => h.Element("Name").Value + "=" + h.Element("Value").Value);
-                Assert.Equal(new[] { "Operator=Tanaka", "Cell=C-12" }, headers);
+                Assert.Equal(new[] { "Operator=Tanaka", "Cell=C-12", "Lab=R&D <2>" }, headers);
             }
         }
 

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Text;
 using System.Collections;
+using System.Security;
 
 namespace MetaEditor
 {
@@ -33,7 +34,8 @@ namespace MetaEditor
         {
             try
             {
-                StreamWriter hdrXml = new StreamWriter(in_sFileName, false, Encoding.UTF8);
+                using (StreamWriter hdrXml = new StreamWriter(in_sFileName, false, Encoding.UTF8))
+                {
                 int count = in_MetaInfo.GetLength(0);
 
                 hdrXml.WriteLine("<?xml version=\"1.0\" encoding=\"UTF-8\" standalone=\"yes\"?>");
@@ -45,8 +47,8 @@ namespace MetaEditor
                     string Name = in_MetaInfo[MetaCnt, 0];
                     string Value = in_MetaInfo[MetaCnt, 1];
                     hdrXml.WriteLine("\t\t<Header>");
-                    hdrXml.WriteLine("\t\t\t<Name>" + Name + "</Name>");
-                    hdrXml.WriteLine("\t\t\t<Value>" + Value + "</Value>");
+                    hdrXml.WriteLine("\t\t\t<Name>" + SecurityElement.Escape(Name) + "</Name>");
+                    hdrXml.WriteLine("\t\t\t<Value>" + SecurityElement.Escape(Value) + "</Value>");
                     hdrXml.WriteLine("\t\t</Header>");
                 }
 
@@ -54,8 +56,9 @@ namespace MetaEditor
                 hdrXml.WriteLine("</HeliosHeaderFile>");
 
                 hdrXml.Close();
+                }
             }
-            catch (Exception ex) { ; }
+            catch (Exception ex) { throw; }
         }
 
         public void ReadHdrXmlContents()
