@@ -77,7 +77,8 @@ namespace MetaEditor
                     {"ChrMapDataType", ChrMapDataType },
 
                     {"MeasCount", MeasCount },
-                    {"MeasDataType", MeasDataType }
+                    {"MeasDataType", MeasDataType },
+                    {"Is64BitDataSupported", Is64BitDataSupported }
                 };
             }
             catch (Exception ex) { return null; }
