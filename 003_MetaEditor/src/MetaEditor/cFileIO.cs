@@ -34,15 +34,16 @@ namespace MetaEditor
             {
                 bool OverWriteFlag = in_OverWriteFlag;
 
-                StreamWriter outfile = new StreamWriter(in_FileName, OverWriteFlag, System.Text.Encoding.GetEncoding("utf-8"));
-
+                using (StreamWriter outfile = new StreamWriter(in_FileName, OverWriteFlag, System.Text.Encoding.GetEncoding("utf-8")))
+                {
                 foreach (string wdata in in_Data)
                 {
                     outfile.WriteLine(wdata);
                 }
                 outfile.Close();
+                }
             }
-            catch (Exception ex) { }
+            catch (Exception ex) { MessageBox.Show(ex.Message); throw; }
         }
     }
 }
