@@ -44,9 +44,23 @@ namespace MetaEditor
         {
             try
             {
-                return Directory.GetFiles(in_FolderName, in_SearchPattern, SearchOption.AllDirectories);
+                System.Collections.Generic.List<string> lFiles = new System.Collections.Generic.List<string>(Directory.GetFiles(in_FolderName, in_SearchPattern, SearchOption.TopDirectoryOnly));
+                foreach (string sSubFolder in Directory.GetDirectories(in_FolderName))
+                    CollectFiles(sSubFolder, in_SearchPattern, lFiles);
+                return lFiles.ToArray();
             }
             catch (Exception ex) { return null; }
+        }
+
+        private static void CollectFiles(string in_FolderName, string in_SearchPattern, System.Collections.Generic.List<string> io_Files)
+        {
+            try
+            {
+                io_Files.AddRange(Directory.GetFiles(in_FolderName, in_SearchPattern, SearchOption.TopDirectoryOnly));
+                foreach (string sSubFolder in Directory.GetDirectories(in_FolderName))
+                    CollectFiles(sSubFolder, in_SearchPattern, io_Files);
+            }
+            catch (UnauthorizedAccessException) { }
         }
     }
 }
