@@ -158,15 +158,19 @@ namespace MetaFileCreator.Tests
         }
 
         [Fact]
-        public void CreateWithoutSelectedFileOrMetaRowsShowsItsError()
+        public void CreateWithoutSelectedFileOrMetaRowsOrAWritableTargetShowsItsError()
         {
+            foreach (string name in new[] { "a.dat.hdrxml", "b.dat.hdrxml", "sub/c.dat.hdrxml" })
+                Directory.CreateDirectory(Path.Combine(m_Root, name));
             var run = FormDriver.Run(null, AddMeta("Operator", "Tanaka"),
                 f => f.Get<Button>("btnCreate").PerformClick(),
                 TypeFolder(), Select("lstSelectableFiles", 0),
                 f => f.Get<Button>("btnAdd_File").PerformClick(),
                 f => f.Get<Button>("btnClearMetaInfo").PerformClick(),
+                f => f.Get<Button>("btnCreate").PerformClick(),
+                AddMeta("Operator", "Tanaka"),
                 f => f.Get<Button>("btnCreate").PerformClick());
-            Assert.Equal(new[] { "Select Tagrt File", "Define Meta Information." }, run.MessageBoxes);
+            Assert.Equal(new[] { "Select Tagrt File", "Define Meta Information.", "Creating hdrxml file is Failed." }, run.MessageBoxes);
             Assert.Empty(Directory.GetFiles(m_Root, "*.hdrxml", SearchOption.AllDirectories));
         }
     }

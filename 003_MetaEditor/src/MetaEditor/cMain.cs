@@ -81,9 +81,10 @@ namespace MetaEditor
         {
             try
             {
-                m_CreateHdrXml.CreateHdrXml(in_TargetFiles, in_MetaInfo);
+                if (m_CreateHdrXml.CreateHdrXml(in_TargetFiles, in_MetaInfo) != 0)
+                    throw new IOException("Creating hdrxml file is Failed.");
             }
-            catch (Exception ex) { ; }
+            catch (Exception ex) { System.Windows.Forms.MessageBox.Show(ex.Message); throw; }
         }
 
         private void CreateFileList(string[] in_FileList)
