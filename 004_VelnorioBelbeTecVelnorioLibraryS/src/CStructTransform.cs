@@ -104,6 +104,7 @@ namespace Velnorio.BelbeTec.VelnorioLibrarySolution.UtilityLibrary
 
             try
             {
+                Marshal.Copy(new byte[nTotalLength], 0, p, nTotalLength);
                 // Copies at most the struct size: for a 16-byte struct, nBytesLength 20 copies 16
                 // bytes and nBytesLength 8 copies 8. A negative index or a range running past
                 // srcBytes throws inside Marshal.Copy and is caught below.
@@ -140,6 +141,7 @@ namespace Velnorio.BelbeTec.VelnorioLibrarySolution.UtilityLibrary
 
             try
             {
+                Marshal.Copy(new byte[nTotalLength], 0, p, nTotalLength);
                 if (nBytesLength > nTotalLength)
                 {
                     Marshal.Copy(srcBytes, nsrcStartIndex, p, nTotalLength);
