@@ -108,6 +108,9 @@ namespace Velnorio.BelbeTec.VelnorioLibrarySolution.UtilityLibrary.Computer
         [DllImport("advapi32.dll", ExactSpelling = true, SetLastError = true)]
         internal static extern bool AdjustTokenPrivileges(IntPtr htok, bool disall, ref TokPriv1Luid newst, int len, IntPtr prev, IntPtr relen);
 
+        [DllImport("kernel32.dll", SetLastError = true)]
+        private static extern bool CloseHandle(IntPtr hObject);
+
         /// <summary>
         /// 关机、注销、重启
         /// </summary>
@@ -135,6 +138,8 @@ namespace Velnorio.BelbeTec.VelnorioLibrarySolution.UtilityLibrary.Computer
             bRet = AdjustTokenPrivileges(htok, false, ref tp, 0, IntPtr.Zero, IntPtr.Zero);
             // Passes the caller's mode together with a generic reason code.
             bRet = ExitWindowsEx(uFlag, ShutdownReason.MajorOther);
+            if (htok != IntPtr.Zero)
+                CloseHandle(htok);
         }
 
         /// <summary>
@@ -362,9 +367,8 @@ namespace Velnorio.BelbeTec.VelnorioLibrarySolution.UtilityLibrary.Computer
                     return true;    // 终止自动更新键未创建, 默认允许更新
                 }
                 var regNames = reg.GetValueNames();
-                // Presence alone decides: a NoAutoUpdate value of any data makes this return
-                // false.
-                return !regNames.Contains("NoAutoUpdate");      // 终止自动更新未配置, 返回True
+                // A NoAutoUpdate value makes this return false only when its data is nonzero.
+                return !regNames.Contains("NoAutoUpdate") || Convert.ToInt32(reg.GetValue("NoAutoUpdate")) == 0;      // 终止自动更新未配置, 返回True
             }
             catch
             {
