@@ -387,8 +387,8 @@ namespace Velnorio.BelbeTec.VelnorioLibrarySolution.UtilityLibrary.INI
         }
 
         /// <summary>
-        /// Double version of the list reader. It parses in the current culture, unlike
-        /// StringToDouble, which uses the invariant culture, and it adds failed entries as 0.
+        /// Double version of the list reader. It parses in the current culture, like
+        /// StringToDouble, and it adds failed entries as 0.
         /// </summary>
         public static List<double> StringToDoubleArrayObject(String str)
         {
@@ -576,14 +576,14 @@ namespace Velnorio.BelbeTec.VelnorioLibrarySolution.UtilityLibrary.INI
         }
 
         /// <summary>
-        /// NumberStyles.Any with the invariant culture treats '.' as the decimal point and ',' as a
-        /// thousands separator, so "2.5" reads as 2.5 and "1,5" as 15. Text that fails to parse
-        /// gives 0.
+        /// NumberStyles.Any with the current culture reads the decimal separator that
+        /// DoubleToString writes, so "2.5" reads as 2.5 where '.' is the decimal point. Text that
+        /// fails to parse gives 0.
         /// </summary>
         public static Double StringToDouble(String _str)
         {
             Double temp;
-            Double.TryParse(_str, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out temp);
+            Double.TryParse(_str, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out temp);
             return temp;
         }
 
@@ -899,7 +899,7 @@ namespace Velnorio.BelbeTec.VelnorioLibrarySolution.UtilityLibrary.INI
                     strBuilder.Append(m_datData.m_nUint);
                     break;
                 case EDataType.VALUE_FLOAT:
-                    strBuilder.Append(m_datData.m_nFloat);
+                    strBuilder.Append(m_datData.m_nFloat.ToString(System.Globalization.CultureInfo.InvariantCulture));
                     break;
                 default:
                     break;
@@ -955,7 +955,7 @@ namespace Velnorio.BelbeTec.VelnorioLibrarySolution.UtilityLibrary.INI
                     uint.TryParse(strArray[1], out m_datData.m_nUint);
                     break;
                 case EDataType.VALUE_FLOAT:
-                    Single.TryParse(strArray[1], out m_datData.m_nFloat);
+                    Single.TryParse(strArray[1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out m_datData.m_nFloat);
                     break;
                 default:
                     return;
