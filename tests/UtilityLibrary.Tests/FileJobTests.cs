@@ -74,6 +74,18 @@ namespace UtilityLibrary.Tests
             Assert.Equal("dflt", ini.GetValue("none", "S", "dflt"));
         }
 
+        [Fact]
+        public void IniKeepsLoadedSectionsBesideANewOneAndReadsADoubleByteLastValue()
+        {
+            var ini = new CINIParser();
+            ini.Load(new byte[] { (byte)'[', (byte)'S', (byte)']', 13, 10, (byte)'k', (byte)'=', 0xC4, 0xE3 });
+            Assert.Equal(Encoding.Default.GetString(new byte[] { 0xC4, 0xE3 }), ini.GetValue("k", "S"));
+            ini.SetValue("n", "New", "1");
+            var saved = new CINIParser();
+            saved.LoadString(ini.SaveString());
+            Assert.Equal(new[] { "New", "S" }, saved.GetSections().OrderBy(s => s));
+        }
+
         private static string LogFolderText(string path)
         {
             return string.Concat(Directory.GetFiles(path, "*", SearchOption.AllDirectories).Select(File.ReadAllText));

@@ -122,6 +122,8 @@ namespace Velnorio.BelbeTec.VelnorioLibrarySolution.UtilityLibrary.INI
                     {
                         section = new Dictionary<string, string>();
                         m_ini[sb.ToString()] = section;
+                        if (!m_savePath.Contains(sb.ToString()))
+                            m_savePath.Add(sb.ToString());
                         sb.Clear();
                     }
                     if (i == iAsciiContentLen)
@@ -131,6 +133,8 @@ namespace Velnorio.BelbeTec.VelnorioLibrarySolution.UtilityLibrary.INI
                 {
                     section = new Dictionary<string, string>();
                     m_ini["Global"] = section;
+                    if (!m_savePath.Contains("Global"))
+                        m_savePath.Add("Global");
                 }
 
                 do
@@ -229,6 +233,8 @@ namespace Velnorio.BelbeTec.VelnorioLibrarySolution.UtilityLibrary.INI
                     {
                         section = new Dictionary<string, string>();
                         m_ini[sb.ToString()] = section;
+                        if (!m_savePath.Contains(sb.ToString()))
+                            m_savePath.Add(sb.ToString());
                         sb.Clear();
                     }
                     continue;
@@ -297,6 +303,7 @@ namespace Velnorio.BelbeTec.VelnorioLibrarySolution.UtilityLibrary.INI
 
                             if (i >= iAsciiContentLen)
                             {
+                                i--;
                                 break;
                             }
 
@@ -865,6 +872,9 @@ namespace Velnorio.BelbeTec.VelnorioLibrarySolution.UtilityLibrary.INI
                 }
 
                 string strValue = GetValue(key, INISection);
+
+                if (string.IsNullOrEmpty(strValue))
+                    continue;
 
                 Func<string, object> convertValue;
                 if (CConvertObject.typeToObject.TryGetValue(fieldType, out convertValue))
