@@ -47,7 +47,7 @@ namespace Velnorio.BelbeTec.VelnorioLibrarySolution.UtilityLibrary.MCU
             {
                 get
                 {
-                    return (byte)((rawData1 & 0x01) | ((rawData1 & 0x3c) >> 1));
+                    return (byte)(rawData1 & 0x01);
                 }
             }
             public byte bStepLastPoint
