@@ -121,7 +121,7 @@ namespace Velnorio.BelbeTec.VelnorioLibrarySolution.UtilityLibrary.Utility
         public char PeekChar(int offset = 0)
         {
             int nOffset = Position + offset;
-            if (nOffset >= Content.Length) return '\0';
+            if (nOffset < 0 || nOffset >= Content.Length) return '\0';
             return Content[nOffset];
         }
 
