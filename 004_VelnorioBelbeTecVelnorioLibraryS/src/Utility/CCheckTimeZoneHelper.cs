@@ -35,7 +35,7 @@ namespace Velnorio.BelbeTec.VelnorioLibrarySolution.UtilityLibrary.Utility
         [DllImport("kernel32.dll", CharSet = CharSet.Auto)]
         public static extern int GetTimeZoneInformation(out TimeZoneInformation lpTimeZoneInformation);
 
-        [DllImport("kernel32.dll", CharSet = CharSet.Auto)]
+        [DllImport("kernel32.dll", CharSet = CharSet.Auto, SetLastError = true)]
         private static extern bool SetTimeZoneInformation([In]ref TimeZoneInformation lpTimeZoneInformation);
            
         public static TimeZoneInformation GetTimeZone()
@@ -62,7 +62,10 @@ namespace Velnorio.BelbeTec.VelnorioLibrarySolution.UtilityLibrary.Utility
 
         public static void SetTimeZone(TimeZoneInformation tzi)
         {
-            SetTimeZoneInformation(ref tzi);
+            if (!SetTimeZoneInformation(ref tzi))
+            {
+                throw new System.ComponentModel.Win32Exception(Marshal.GetLastWin32Error());
+            }
         }
 
         public static DateTime GetTimeBase()
@@ -77,7 +80,7 @@ namespace Velnorio.BelbeTec.VelnorioLibrarySolution.UtilityLibrary.Utility
             if (TimeZone.CurrentTimeZone.IsDaylightSavingTime(DateTime.Now))
             {
                 // 由于C++代码的TZ，是东为正，西为副，所以偏移时间要取倒置
-                dTimeOffset = (GetTimeZone().daylightBias / -60);
+                dTimeOffset = (GetTimeZone().daylightBias / -60.0);
             }
             else
             {
