@@ -19,7 +19,7 @@ namespace Velnorio.BelbeTec.VelnorioLibrarySolution.UtilityLibrary.Utility
         /// </summary>
         public static System.Net.Sockets.SocketError FileCodeToSocketError(CFileCode.EFileCode code)
         {
-            if ((code & CFileCode.EFileCode.SocketFlag) != 0)
+            if ((code & CFileCode.EFileCode.SocketFlag) == CFileCode.EFileCode.SocketFlag)
             {
                 return (System.Net.Sockets.SocketError)((int)code & 0x5EFFFFFF);
             }
@@ -43,7 +43,7 @@ namespace Velnorio.BelbeTec.VelnorioLibrarySolution.UtilityLibrary.Utility
 
         public static string GetHResultMessage(int hresult)
         {
-            if ((hresult & 0x21000000) != 0)
+            if ((hresult & 0x21000000) == 0x21000000)
                 hresult &= 0x5EFFFFFF;
 
             return new System.ComponentModel.Win32Exception(hresult).Message;
