@@ -84,7 +84,7 @@ namespace Velnorio.BelbeTec.VelnorioLibrarySolution.UtilityLibrary.Utility
                     if (newValue == null)
                     {
                         tempFileTime = 0;
-                        if (this.m_lastTime != 0)
+                        if (this.m_lastTime != 0 || this.m_file == null)
                             this.m_file = new T();
                     }
                    
