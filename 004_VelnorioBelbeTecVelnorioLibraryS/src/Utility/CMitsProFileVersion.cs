@@ -24,7 +24,7 @@ namespace Velnorio.BelbeTec.VelnorioLibrarySolution.UtilityLibrary.Utility
 
         public static Boolean operator ==(CMitsProFileVersion a, CMitsProFileVersion b)
         {
-            return a.VersionNumber == b.VersionNumber;
+            return ReferenceEquals(a, b) || (!ReferenceEquals(a, null) && !ReferenceEquals(b, null) && a.VersionNumber == b.VersionNumber);
         }
 
         public static Boolean operator !=(CMitsProFileVersion a, CMitsProFileVersion b)
