@@ -123,15 +123,18 @@ namespace Velnorio.BelbeTec.VelnorioLibrarySolution.UtilityLibrary.Utility
                 if (objInstance == null)
                 {
                     MessageBox.Show("CReflectionDllHelp.SetField: Object is null.");
+                    return;
                 }
                 if (string.IsNullOrEmpty(strFieldName))
                 {
                     MessageBox.Show("CReflectionDllHelp.SetField: FieldName is null.");
+                    return;
                 }
                 FieldInfo fieldInfo = objInstance.GetType().GetField(strFieldName, BindingFlags.Public | BindingFlags.Instance);
                 if (fieldInfo == null)
                 {
                     MessageBox.Show("CReflectionDllHelp.SetField: " + strFieldName + " is not exist.");
+                    return;
                 }
                 fieldInfo.SetValue(objInstance, objValue);
             }
@@ -147,15 +150,18 @@ namespace Velnorio.BelbeTec.VelnorioLibrarySolution.UtilityLibrary.Utility
                 if (objInstance == null)
                 {
                     MessageBox.Show("CReflectionDllHelp.SetProperty: Object is null.");
+                    return;
                 }
                 if (string.IsNullOrEmpty(strPropertyName))
                 {
                     MessageBox.Show("CReflectionDllHelp.SetProperty: PropertyName is null.");
+                    return;
                 }
                 PropertyInfo propertyInfo = objInstance.GetType().GetProperty(strPropertyName);
                 if (propertyInfo == null)
                 {
                     MessageBox.Show("CReflectionDllHelp.SetProperty: " + strPropertyName + " is not exist.");
+                    return;
                 }
                 propertyInfo.SetValue(objInstance, objValue, index);
             }
