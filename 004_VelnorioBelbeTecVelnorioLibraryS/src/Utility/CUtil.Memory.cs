@@ -73,7 +73,7 @@ namespace Velnorio.BelbeTec.VelnorioLibrarySolution.UtilityLibrary.Utility
                         break;
                     }
                 }
-                using (var fs = System.IO.File.Create(strFileFullPath))
+                using (var fs = System.IO.File.Open(strFileFullPath, FileMode.CreateNew))
                 {
                     fs.Close();
                 }
