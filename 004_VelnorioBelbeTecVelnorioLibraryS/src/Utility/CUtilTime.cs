@@ -53,7 +53,7 @@ namespace Velnorio.BelbeTec.VelnorioLibrarySolution.UtilityLibrary.Utility
             double offSetHours;
             if (TimeZone.CurrentTimeZone.IsDaylightSavingTime(DateTime.Now))
             {
-                offSetHours = CCheckTimeZoneHelper.GetTimeZone().daylightBias / -60;
+                offSetHours = CCheckTimeZoneHelper.GetTimeZone().daylightBias / -60.0;
             }
             else
             {
@@ -154,7 +154,15 @@ namespace Velnorio.BelbeTec.VelnorioLibrarySolution.UtilityLibrary.Utility
                     result = 0;
                     return false;
                 }
-                ret += (decimal)(value * TimeSpanScaleSeconds[(i++)]);
+                try
+                {
+                    ret += (decimal)(value * TimeSpanScaleSeconds[(i++)]);
+                }
+                catch (OverflowException)
+                {
+                    result = 0;
+                    return false;
+                }
             }
 
             result = (double)(isNegative ? -ret : ret);
