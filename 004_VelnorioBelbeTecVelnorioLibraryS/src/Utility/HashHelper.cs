@@ -1,6 +1,6 @@
 /*
  * Computes MD5 digests of strings or byte arrays and returns them as 32 uppercase hex characters,
- * using one hasher created on first use and reused by every later call.
+ * using one hasher per thread, created on first use in that thread and reused by its later calls.
  */
 using System;
 using System.Security.Cryptography;
@@ -9,6 +9,7 @@ namespace Velnorio.BelbeTec.VelnorioLibrarySolution.UtilityLibrary.Utility
 {
     public static class HashHelper
     {
+        [ThreadStatic]
         private static MD5 md5Hasher;
 
         private static MD5 GetMD5Hasher()
