@@ -54,6 +54,8 @@ namespace Velnorio.BelbeTec.VelnorioLibrarySolution.UtilityLibrary.Utility.Scope
 
 		public static bool operator ==(CUIntScope _a, CUIntScope _b)
 		{
+			if ((object)_a == null)
+				return (object)_b == null;
 			return _a.Equals(_b);
 		}
 
@@ -230,18 +232,21 @@ namespace Velnorio.BelbeTec.VelnorioLibrarySolution.UtilityLibrary.Utility.Scope
 
 		public bool Equals(CUIntScope _other)
 		{
+			if ((object)_other == null)
+				return false;
 			return From == _other.From && To == _other.To;
 		}
 
 		public int CompareTo(CUIntScope _other)
 		{
-			// Returns 1 if either range is empty; otherwise ordering depends on From alone once
-			// the ends differ.
+			// Returns 1 if either range is empty; otherwise ordering is by From, then by To.
 			if (HasInvalidIdx() || _other.HasInvalidIdx())
 				return 1;
 			if (From == _other.From && To == _other.To)
 				return 0;
 			if (From > _other.From)
+				return 1;
+			if (From == _other.From && To > _other.To)
 				return 1;
 			return -1;
 		}
