@@ -924,7 +924,7 @@ namespace Velnorio.BelbeTec.VelnorioLibrarySolution.UtilityLibrary.Utility
 		{
 			if (buffer == null)
 				return null;
-			if (buffer.Length <= 3)
+			if (buffer.Length < 3)
 			{
 				return CXMLHelper.UTF8NoBOM.GetString(buffer);
 			}
