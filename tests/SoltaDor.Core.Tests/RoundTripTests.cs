@@ -88,7 +88,7 @@ namespace SoltaDor.Core.Tests
         public ConnectionChange(bool connected, Exception exp) { Connected = connected; Exp = exp; }
     }
 
-    /// <summary>Jobs 11-17 through VelnorioClient and VelnorioControlLabView against the CTI stand-in.</summary>
+    /// <summary>Connection, login, channel data, schedule control, meta variables, files, calibration and UDP through VelnorioClient and VelnorioControlLabView against the CTI stand-in.</summary>
     public class RoundTripTests
     {
         [Fact]

@@ -19,7 +19,7 @@ using Xunit;
 
 namespace UtilityLibrary.Tests
 {
-    /// <summary>Jobs 18-22: INI files, logging, channel setting cache, folder layout, file cache.</summary>
+    /// <summary>INI files, logging, channel setting cache, folder layout, file cache.</summary>
     public class FileJobTests
     {
         public enum EMode { Off, On, Auto }

@@ -16,7 +16,7 @@ using Xunit;
 
 namespace UtilityLibrary.Tests
 {
-    /// <summary>Jobs 23-27: messages and colours, MCU structs, helpers, collections, machine control.</summary>
+    /// <summary>Messages and colours, MCU structs, helpers, collections, machine control.</summary>
     public class HelperJobTests
     {
         [Fact]
