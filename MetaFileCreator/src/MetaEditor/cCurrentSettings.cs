@@ -114,8 +114,7 @@ namespace MetaEditor
         {
             try
             {
-                string[] MyDocumentsPath = { System.Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory) };
-                return MyDocumentsPath[0];
+                return System.Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory);
             }
             catch (Exception ex) { return null; }
         }

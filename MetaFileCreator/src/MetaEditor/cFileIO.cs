@@ -28,13 +28,11 @@ namespace MetaEditor
             catch (Exception ex) { return null; }
         }
 
-        public void WriteFile(string in_FileName, ArrayList in_Data, bool in_OverWriteFlag)
+        public void WriteFile(string in_FileName, ArrayList in_Data, bool in_AppendFlag)
         {
             try
             {
-                bool OverWriteFlag = in_OverWriteFlag;
-
-                using (StreamWriter outfile = new StreamWriter(in_FileName, OverWriteFlag, System.Text.Encoding.GetEncoding("utf-8")))
+                using (StreamWriter outfile = new StreamWriter(in_FileName, in_AppendFlag, System.Text.Encoding.GetEncoding("utf-8")))
                 {
                 foreach (string wdata in in_Data)
                 {

@@ -16,8 +16,7 @@ namespace MetaEditor
         {
             try
             {
-                string[] MyDocumentsPath = { System.Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory) };
-                return MyDocumentsPath[0];
+                return System.Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory);
             }
             catch (Exception ex) { return null; }
         }
@@ -26,7 +25,7 @@ namespace MetaEditor
         {
             try
             {
-                return Directory.Exists(in_sFolderPath)? true : false;
+                return Directory.Exists(in_sFolderPath);
             }
             catch (Exception ex) { return false; }
         }
@@ -35,7 +34,7 @@ namespace MetaEditor
         {
             try
             {
-                return File.Exists(in_sFilePath) ? true : false;
+                return File.Exists(in_sFilePath);
             }
             catch (Exception ex) { return false; }
         }
