@@ -43,7 +43,7 @@ namespace Velnorio.BelbeTec.VelnorioLibrarySolution.UtilityLibrary.Utility
 
         public static string GetHResultMessage(int hresult)
         {
-            if ((hresult & 0x21000000) == 0x21000000)
+            if ((hresult & (int)CFileCode.EFileCode.SocketFlag) == (int)CFileCode.EFileCode.SocketFlag)
                 hresult &= 0x5EFFFFFF;
 
             return new System.ComponentModel.Win32Exception(hresult).Message;
