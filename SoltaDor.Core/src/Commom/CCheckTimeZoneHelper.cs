@@ -46,7 +46,7 @@ namespace SoltaDor.Core.Commom
         public static TimeZoneInformation GetTimeZone()
         {
             TimeZoneInformation tzi;
-            int result = GetTimeZoneInformation(out tzi);
+            GetTimeZoneInformation(out tzi);
             if (!TimeZone.CurrentTimeZone.IsDaylightSavingTime(DateTime.Now) || tzi.daylightBias == 0)
             {
                 //这个活动偏移时间——这是CLR中判断系统时区时的标准
@@ -86,9 +86,7 @@ namespace SoltaDor.Core.Commom
                 hours = 0.0;
             }
 
-            var timeOrigin = TimeZone.CurrentTimeZone.ToLocalTime(new DateTime(1970, 1, 1, 0, 0, 0).AddHours(hours));
-
-            return timeOrigin;
+            return TimeZone.CurrentTimeZone.ToLocalTime(new DateTime(1970, 1, 1, 0, 0, 0).AddHours(hours));
         }
     }
 }

@@ -42,7 +42,7 @@ namespace SoltaDor.Core.Commom
         {
             StringBuilder sb = new StringBuilder();
             for (uint i = 0; i != MaxLength && *(pChar + i) != 0; ++i)
-                sb.Append((char)*(pChar + i));
+                sb.Append(*(pChar + i));
             return sb.ToString();
         }
 
@@ -113,8 +113,7 @@ namespace SoltaDor.Core.Commom
             BinaryFormatter bf = new BinaryFormatter();
             ms.Write(arrBytes, 0, arrBytes.Length);
             ms.Seek(0, SeekOrigin.Begin);
-            object obj = bf.Deserialize(ms);
-            return obj;
+            return bf.Deserialize(ms);
         }
         #endregion
 
@@ -212,8 +211,7 @@ namespace SoltaDor.Core.Commom
                 return null;
             }
 
-            byte[] b = address.GetAddressBytes();
-            return b;
+            return address.GetAddressBytes();
         }
         #endregion
     }

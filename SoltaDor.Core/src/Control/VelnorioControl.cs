@@ -251,8 +251,7 @@ namespace SoltaDor.Core.Control
         /// <returns></returns>
         public bool PostStopChannel(IVelnorioSocket socket, int nChannel, bool bStopAll)
         {
-            bool result = SendPackHelper.PostStopChannel(socket, nChannel, bStopAll);
-            return result;
+            return SendPackHelper.PostStopChannel(socket, nChannel, bStopAll);
         }
 
         /// <summary>
@@ -261,8 +260,7 @@ namespace SoltaDor.Core.Control
         /// <returns></returns>
         public bool PostGetSerialNumber(IVelnorioSocket socket)
         {
-            bool result = SendPackHelper.PostGetSerialNumber(socket);
-            return result;
+            return SendPackHelper.PostGetSerialNumber(socket);
         }
 
         /// <summary>
@@ -273,8 +271,7 @@ namespace SoltaDor.Core.Control
         /// <returns></returns>
         public bool PostJumpChannel(IVelnorioSocket socket, int stepNum, int channelIndex)
         {
-            bool result = SendPackHelper.PostJumpChannel(socket, stepNum, channelIndex);
-            return result;
+            return SendPackHelper.PostJumpChannel(socket, stepNum, channelIndex);
         }
 
         /// <summary>
@@ -285,8 +282,7 @@ namespace SoltaDor.Core.Control
         /// <returns></returns>
         public bool PostUserLogin(IVelnorioSocket socket, string strUser, string strPassword)
         {
-            bool result = SendPackHelper.PostUserLogin(socket, strUser, strPassword);
-            return result;
+            return SendPackHelper.PostUserLogin(socket, strUser, strPassword);
         }
 
         /// <summary>
@@ -296,8 +292,7 @@ namespace SoltaDor.Core.Control
         /// <returns></returns>
         public bool PostLogicConnect(IVelnorioSocket socket, bool bSetKickOut)
         {
-            bool result = SendPackHelper.PostLogicConnect(socket, bSetKickOut);
-            return result;
+            return SendPackHelper.PostLogicConnect(socket, bSetKickOut);
         }
 
         /// <summary>
@@ -310,15 +305,12 @@ namespace SoltaDor.Core.Control
         public bool PostGetChannelsData(IVelnorioSocket socket, UInt32 NeedType = 1792u, Int16 OnlyGetChannelNumber = -1, VelnorioCommandGetChannelDataFeed.GET_CHANNEL_TYPE GetChannelType
             = VelnorioCommandGetChannelDataFeed.GET_CHANNEL_TYPE.ALLCHANNEL)
         {
-            bool result = SendPackHelper.PostGetChannelsData(socket, NeedType, OnlyGetChannelNumber, GetChannelType);
-            return result;
+            return SendPackHelper.PostGetChannelsData(socket, NeedType, OnlyGetChannelNumber, GetChannelType);
         }
 
         public bool PostGetChannelInfoEx(IVelnorioSocket socket, int channel = -1, VelnorioCommandGetChannelInfoExFeed.GET_CHANNEL_TYPE getChannelType = VelnorioCommandGetChannelInfoExFeed.GET_CHANNEL_TYPE.ALLCHANNEL)
         {
-            bool result = SendPackHelper.PostGetStatusExtendInformation(socket, channel, getChannelType);
-
-            return result;
+            return SendPackHelper.PostGetStatusExtendInformation(socket, channel, getChannelType);
         }
 
         /// <summary>
@@ -329,8 +321,7 @@ namespace SoltaDor.Core.Control
         /// <returns></returns>
         public bool PostStartChannel(IVelnorioSocket socket, string TestName, List<ushort> Channels)
         {
-            bool result = SendPackHelper.PostStartChannel(socket, TestName, Channels);
-            return result;
+            return SendPackHelper.PostStartChannel(socket, TestName, Channels);
         }
 
         /// <summary>
@@ -340,8 +331,7 @@ namespace SoltaDor.Core.Control
         /// <returns></returns>
         public bool PostContinueChannel(IVelnorioSocket socket, List<ushort> Channels)
         {
-            bool result = SendPackHelper.PostContinueChannel(socket, Channels);
-            return result;
+            return SendPackHelper.PostContinueChannel(socket, Channels);
         }
 
         /// <summary>
@@ -352,8 +342,7 @@ namespace SoltaDor.Core.Control
         /// <returns></returns>
         public bool PostResumeChannel(IVelnorioSocket socket, bool AllResume = true, int ChannelIndex = -1)
         {
-            bool result = SendPackHelper.PostResumeChannel(socket, AllResume, ChannelIndex);
-            return result;
+            return SendPackHelper.PostResumeChannel(socket, AllResume, ChannelIndex);
         }
 
         /// <summary>
@@ -367,13 +356,11 @@ namespace SoltaDor.Core.Control
         /// <returns></returns>
         public bool PostSetMetaVariable(IVelnorioSocket socket, int ChannelIndex, int MVType, int MVMetaCode, int MVValueType, Object MVValue)
         {
-            bool result = SendPackHelper.PostSetMetaVariable(socket, ChannelIndex, MVType, MVMetaCode, MVValueType, MVValue);
-            return result;
+            return SendPackHelper.PostSetMetaVariable(socket, ChannelIndex, MVType, MVMetaCode, MVValueType, MVValue);
         }
         public bool PostUpdateMetaVariableAdvanced(IVelnorioSocket socket, List<MetaVariableInfo> metaVariableList, out int error)
         {
-            bool result = SendPackHelper.PostUpdateMetaVariableAdvanced(socket, metaVariableList, out error);
-            return result;
+            return SendPackHelper.PostUpdateMetaVariableAdvanced(socket, metaVariableList, out error);
         }
 
         /// <summary>
@@ -392,8 +379,7 @@ namespace SoltaDor.Core.Control
         public bool PostAssignSchedule(IVelnorioSocket socket, String ScheduleName, String Barcode, float Capacity, float MVUD1, float MVUD2, float MVUD3, float MVUD4,
             bool AllAssign = true, int ChannelIndex = -1)
         {
-            bool result = SendPackHelper.PostAssignSchedule(socket, ScheduleName, Barcode, Capacity, MVUD1, MVUD2, MVUD3, MVUD4, AllAssign, ChannelIndex);
-            return result;
+            return SendPackHelper.PostAssignSchedule(socket, ScheduleName, Barcode, Capacity, MVUD1, MVUD2, MVUD3, MVUD4, AllAssign, ChannelIndex);
         }
 
         /// <summary>
@@ -406,8 +392,7 @@ namespace SoltaDor.Core.Control
         /// <returns></returns>
         public bool PostAssignFile(IVelnorioSocket socket, String fileName, bool isAssignAll, VelnorioCommandAssignFileFeed.EFileKind eFileKind, List<ushort> chanList)
         {
-            bool result = SendPackHelper.PostAssignFile(socket, fileName, isAssignAll, eFileKind, chanList);
-            return result;
+            return SendPackHelper.PostAssignFile(socket, fileName, isAssignAll, eFileKind, chanList);
         }
 
         /// <summary>
@@ -417,8 +402,7 @@ namespace SoltaDor.Core.Control
         /// <returns></returns>
         public bool PostBrowseDirectory(IVelnorioSocket socket, string strPath)
         {
-            bool result = SendPackHelper.PostBrowseDirectory(socket, strPath);
-            return result;
+            return SendPackHelper.PostBrowseDirectory(socket, strPath);
         }
 
         /// <summary>
@@ -429,8 +413,7 @@ namespace SoltaDor.Core.Control
         /// <returns></returns>
         public bool PostDownLoadFile(IVelnorioSocket socket, string strPath, double time)
         {
-            bool result = SendPackHelper.PostDownLoadFile(socket, strPath, time);
-            return result;
+            return SendPackHelper.PostDownLoadFile(socket, strPath, time);
         }
 
 
@@ -445,8 +428,7 @@ namespace SoltaDor.Core.Control
         /// <returns></returns>
         public bool PostUpLoadFile(IVelnorioSocket socket, string strPath, byte[] FileData, double time, uint uGeneralPackage, uint PackageIndex)
         {
-            bool result = SendPackHelper.PostUpLoadFile(socket, strPath, FileData, time, uGeneralPackage, PackageIndex);
-            return result;
+            return SendPackHelper.PostUpLoadFile(socket, strPath, FileData, time, uGeneralPackage, PackageIndex);
         }
 
         /// <summary>
@@ -456,8 +438,7 @@ namespace SoltaDor.Core.Control
         /// <returns></returns>
         public bool PostCheckFile(IVelnorioSocket socket, string fileName)
         {
-            bool result = SendPackHelper.PostCheckFile(socket, fileName);
-            return result;
+            return SendPackHelper.PostCheckFile(socket, fileName);
         }
 
         /// <summary>
@@ -469,8 +450,7 @@ namespace SoltaDor.Core.Control
         /// <returns></returns>
         public bool PostConvertToAnonymousOrNamedTO(IVelnorioSocket socket, bool toAnonymous, bool isForAll, List<ushort> channelList)
         {
-            bool result = SendPackHelper.PostConvertToAnonymousOrNamedTO(socket, toAnonymous, isForAll, channelList);
-            return result;
+            return SendPackHelper.PostConvertToAnonymousOrNamedTO(socket, toAnonymous, isForAll, channelList);
         }
 
         /// <summary>
@@ -481,27 +461,23 @@ namespace SoltaDor.Core.Control
         /// <returns></returns>
         public bool PostNewOrDelete(IVelnorioSocket socket, string strPath, VelnorioCommandNewOrDeleteFeed.NEW_OR_DELETE_TYPE uType)
         {
-            bool result = SendPackHelper.PostNewOrDelete(socket, strPath, uType);
-            return result;
+            return SendPackHelper.PostNewOrDelete(socket, strPath, uType);
         }
 
         public bool PostNewFolder(IVelnorioSocket socket, string strPath)
         {
-            bool result = SendPackHelper.PostNewFolder(socket, strPath);
-            return result;
+            return SendPackHelper.PostNewFolder(socket, strPath);
         }
 
         public bool PostDeleteFile(IVelnorioSocket socket, string strPath)
         {
-            bool result = SendPackHelper.PostDeleteFile(socket, strPath);
-            return result;
+            return SendPackHelper.PostDeleteFile(socket, strPath);
         }
 
 
         public bool PostUpdateParameters(IVelnorioSocket socket, List<ushort> chanList, bool isForAllChans, SortedDictionary<ushort, double> parameters)
         {
-            bool result = SendPackHelper.PostUpadateParameters(socket, chanList, isForAllChans, parameters);
-            return result;
+            return SendPackHelper.PostUpadateParameters(socket, chanList, isForAllChans, parameters);
         }
 
         /// <summary>
@@ -511,8 +487,7 @@ namespace SoltaDor.Core.Control
         /// <returns></returns>
         public bool PostGetStartData(IVelnorioSocket socket, List<ushort> channels)
         {
-            bool result = SendPackHelper.PostGetStartData(socket, channels);
-            return result;
+            return SendPackHelper.PostGetStartData(socket, channels);
         }
 
         /// <summary>
@@ -524,8 +499,7 @@ namespace SoltaDor.Core.Control
         /// <returns></returns>
         public bool PostStartChannelEx(IVelnorioSocket socket, List<StartResumeEx> resumeEx, string Createors, string Comments)
         {
-            bool result = SendPackHelper.PostStartChannelEx(socket, resumeEx, Createors, Comments);
-            return result;
+            return SendPackHelper.PostStartChannelEx(socket, resumeEx, Createors, Comments);
         }
 
         /// <summary>
@@ -536,8 +510,7 @@ namespace SoltaDor.Core.Control
         /// <returns></returns>
         public bool PostGetResumeData(IVelnorioSocket socket, List<ushort> channels, VelnorioCommandLoginFeed.CTI_VERSION version = VelnorioCommandLoginFeed.CTI_VERSION.None)
         {
-            bool result = SendPackHelper.PostGetResumeData(socket, channels, version);
-            return result;
+            return SendPackHelper.PostGetResumeData(socket, channels, version);
         }
 
         /// <summary>
@@ -547,8 +520,7 @@ namespace SoltaDor.Core.Control
         /// <returns></returns>
         public bool PostResumeChannelEx(IVelnorioSocket socket, List<StartResumeEx> resumeExs)
         {
-            bool result = SendPackHelper.PostResumeChannelEx(socket, resumeExs);
-            return result;
+            return SendPackHelper.PostResumeChannelEx(socket, resumeExs);
         }
 
         /// <summary>
@@ -558,8 +530,7 @@ namespace SoltaDor.Core.Control
         /// <returns></returns>
         public bool PostResumeChannelByMetaVariables(IVelnorioSocket socket, List<StartResumeEx> resumeExs)
         {
-            bool result = SendPackHelper.PostResumeChannelByMetaVariables(socket, resumeExs);
-            return result;
+            return SendPackHelper.PostResumeChannelByMetaVariables(socket, resumeExs);
         }
 
         /// <summary>
@@ -568,8 +539,7 @@ namespace SoltaDor.Core.Control
         /// <returns></returns>
         public bool PostStartAutomaticCalibration(IVelnorioSocket socket)
         {
-            bool result = SendPackHelper.PostStartAutomaticCalibration(socket);
-            return result;
+            return SendPackHelper.PostStartAutomaticCalibration(socket);
         }
 
         /// <summary>
@@ -579,8 +549,7 @@ namespace SoltaDor.Core.Control
         /// <returns></returns>
         public bool PostSendMsgToCTI(IVelnorioSocket socket, string msg)
         {
-            bool result = SendPackHelper.PostSendMsgToCTI(socket, msg);
-            return result;
+            return SendPackHelper.PostSendMsgToCTI(socket, msg);
         }
 
 
@@ -614,8 +583,7 @@ namespace SoltaDor.Core.Control
         public bool PostGetChannelsDataSimpleMode(IVelnorioSocket socket, Int16 OnlyGetChannelNumber = -1, VelnorioCommandGetChannelDataSimpleModeFeed.GET_CHANNEL_TYPE GetChannelType
         = VelnorioCommandGetChannelDataSimpleModeFeed.GET_CHANNEL_TYPE.ALLCHANNEL)
         {
-            bool result = SendPackHelper.PostGetChannelsDataSimpleMode(socket, OnlyGetChannelNumber, GetChannelType);
-            return result;
+            return SendPackHelper.PostGetChannelsDataSimpleMode(socket, OnlyGetChannelNumber, GetChannelType);
         }
 
         /// <summary>
@@ -625,8 +593,7 @@ namespace SoltaDor.Core.Control
         /// <returns></returns>
         public bool PostGetChannelsDataMminimalistMode(IVelnorioSocket socket, Int16 onlyGetChannelNumber = -1)
         {
-            bool result = SendPackHelper.PostGetChannelsDataMminimalistMode(socket, onlyGetChannelNumber);
-            return result;
+            return SendPackHelper.PostGetChannelsDataMminimalistMode(socket, onlyGetChannelNumber);
         }
 
 
@@ -639,8 +606,7 @@ namespace SoltaDor.Core.Control
         /// <returns></returns>
         public bool PostApplyForUDPCommunication(IVelnorioSocket socket, UInt16 uUDPClientPort, String strUDPClientIP, List<CMetavariableDataCodeApply> dataCodeApplys)
         {
-            bool result = SendPackHelper.PostApplyForUDPCommunication(socket, uUDPClientPort, strUDPClientIP, dataCodeApplys);
-            return result;
+            return SendPackHelper.PostApplyForUDPCommunication(socket, uUDPClientPort, strUDPClientIP, dataCodeApplys);
         }
 
         /// <summary>
@@ -654,8 +620,7 @@ namespace SoltaDor.Core.Control
         /// <returns></returns>
         public bool PostUDPReportMetavariables(IVelnorioSocket socket, UInt16 uUDPClientPort, String strUDPClientIP, bool bCancelAllLogData, Double dSubscribeLogDataTime, List<CMetavariableDataCodeApply> dataCodeApplys)
         {
-            bool result = SendPackHelper.PostUDPReportMetavariables(socket, uUDPClientPort, strUDPClientIP, bCancelAllLogData, dSubscribeLogDataTime, dataCodeApplys);
-            return result;
+            return SendPackHelper.PostUDPReportMetavariables(socket, uUDPClientPort, strUDPClientIP, bCancelAllLogData, dSubscribeLogDataTime, dataCodeApplys);
         }
 
         /// <summary>
@@ -665,8 +630,7 @@ namespace SoltaDor.Core.Control
         /// <returns></returns>
         public bool PostSetIntervalTimeLogData(IVelnorioSocket socket, float fIntervalTime)
         {
-            bool result = SendPackHelper.PostSetIntervalTimeLogData(socket, fIntervalTime);
-            return result;
+            return SendPackHelper.PostSetIntervalTimeLogData(socket, fIntervalTime);
         }
         #endregion
     }

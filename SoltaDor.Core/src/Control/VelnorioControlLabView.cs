@@ -155,8 +155,7 @@ namespace SoltaDor.Core.Control
         public bool PostGetAllChannels(IVelnorioSocket socket)
         {
 
-            bool result = PostGetChannelsData(socket, 1792u, -1, VelnorioCommandGetChannelDataFeed.GET_CHANNEL_TYPE.ALLCHANNEL);
-            return result;
+            return PostGetChannelsData(socket, 1792u, -1, VelnorioCommandGetChannelDataFeed.GET_CHANNEL_TYPE.ALLCHANNEL);
 
         }
 
