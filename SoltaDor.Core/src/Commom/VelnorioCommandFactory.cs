@@ -581,7 +581,7 @@ namespace SoltaDor.Core.Commom
                         channelInfo = new VelnorioCommandGetChannelDataMinimalistModeFeed.ChannelInfo {
                             Channel = pMetaData->m_Channel
                         };
-                        if (pMetaData->m_MV_MetaCode == 22)
+                        if (pMetaData->m_MV_MetaCode == (ushort)VelnorioStruct.ETE_METAVARIABLE_CODE.MetaCode_PV_Current)
                         {
                             if (pMetaData->m_MV_Error == 0)
                             {
@@ -592,7 +592,7 @@ namespace SoltaDor.Core.Commom
                                 channelInfo.Current = 0f;
                             }
                         }
-                        else if (pMetaData->m_MV_MetaCode == 0x15)
+                        else if (pMetaData->m_MV_MetaCode == (ushort)VelnorioStruct.ETE_METAVARIABLE_CODE.MetaCode_PV_Voltage)
                         {
                             if (pMetaData->m_MV_Error == 0)
                             {
@@ -605,7 +605,7 @@ namespace SoltaDor.Core.Commom
                         }
                         retCmd.m_Channels.Add(channelInfo);
                     }
-                    else if (pMetaData->m_MV_MetaCode == 22)
+                    else if (pMetaData->m_MV_MetaCode == (ushort)VelnorioStruct.ETE_METAVARIABLE_CODE.MetaCode_PV_Current)
                     {
                         if (pMetaData->m_MV_Error == 0)
                         {
@@ -616,7 +616,7 @@ namespace SoltaDor.Core.Commom
                             channelInfo.Current = 0f;
                         }
                     }
-                    else if (pMetaData->m_MV_MetaCode == 0x15)
+                    else if (pMetaData->m_MV_MetaCode == (ushort)VelnorioStruct.ETE_METAVARIABLE_CODE.MetaCode_PV_Voltage)
                     {
                         if (pMetaData->m_MV_Error == 0)
                         {

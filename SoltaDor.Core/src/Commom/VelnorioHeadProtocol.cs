@@ -24,8 +24,8 @@ namespace SoltaDor.Core.Commom
 
         public VelnorioHeadProtocol()
         {
-            this.PackLengthBytes = new byte[] { 0, 0, 0, 0 };
-            this.CmdBytes = new byte[8];
+            this.PackLengthBytes = new byte[HEAD_PACK_LENGTH_SIZE];
+            this.CmdBytes = new byte[HEAD_CMD_SIZE];
         }
 
         public static uint GetPackBaseLength()
@@ -55,7 +55,7 @@ namespace SoltaDor.Core.Commom
         {
             get
             {
-                return 8;
+                return HEAD_TOKEN_SIZE;
             }
         }
 
