@@ -183,8 +183,8 @@ namespace SoltaDor.Core
                 //結束了異步調用之前掛起的異步調用
                 client.EndConnect(ar);
                 // 創建狀態( VELNORIO_CHANNEL_PACKAGE )收發 用來服務DLL內部使用
-                var VelnorioCommand = new VelnorioSocketData();
-                VelnorioCommand.SocketMain = client;
+                var state = new VelnorioSocketData();
+                state.SocketMain = client;
 
                 //工作中....
                 ActivateTime = DateTime.Now;
@@ -197,7 +197,7 @@ namespace SoltaDor.Core
 
                 //開始非阻塞接收
                 //在創建一個異步接受狀態的( VELNORIO_CHANNEL_PACKAGE )收發 
-                client.BeginReceive(VelnorioCommand.RecvBuffer, 0, VelnorioCommand.RecvBuffer.Length, SocketFlags.None, new AsyncCallback(AsyncReceivedCallback), VelnorioCommand);
+                client.BeginReceive(state.RecvBuffer, 0, state.RecvBuffer.Length, SocketFlags.None, new AsyncCallback(AsyncReceivedCallback), state);
             }
             catch (SocketException SocketExp)
             {

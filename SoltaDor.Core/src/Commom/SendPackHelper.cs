@@ -29,7 +29,7 @@ namespace SoltaDor.Core.Commom
             {
                 var Chk = VelnorioHeadProtocol.GetCalcCheckCode(
                     (VelnorioStruct.THIRD_PARTY_HEADER*)p, (int)ms.Length);
-                ms.Write(SoltaDor.Core.Commom.Util.ToBytes(Chk), 0, 2);
+                ms.Write(SoltaDor.Core.Commom.Util.ToBytes(Chk), 0, VelnorioHeadProtocol.CHECK_CODE_LENGTH);
             }
         }
 
@@ -96,12 +96,12 @@ namespace SoltaDor.Core.Commom
             var StructBuffer = new byte[Marshal.SizeOf(typeof(THIRD_PARTY_SET_MV_VALUE))];
             fixed (byte* p = StructBuffer)
             {
-                var Stop = (VelnorioStruct.THIRD_PARTY_SET_MV_VALUE*)p;
-                Stop->m_dwIvChannelGlobalIndex = (uint)nChannel;
-                Stop->MV_Type = 1;//先只进行basic数据的传输
-                Stop->MV_MetaCode = mvMetaCode;
-                Stop->MV_ValueType = mvValueType;
-                Stop->MV_Data.fMV_Data = float.Parse(mvValue.ToString());
+                var pSetMV = (VelnorioStruct.THIRD_PARTY_SET_MV_VALUE*)p;
+                pSetMV->m_dwIvChannelGlobalIndex = (uint)nChannel;
+                pSetMV->MV_Type = 1;//先只进行basic数据的传输
+                pSetMV->MV_MetaCode = mvMetaCode;
+                pSetMV->MV_ValueType = mvValueType;
+                pSetMV->MV_Data.fMV_Data = float.Parse(mvValue.ToString());
             }
             Length += (uint)StructBuffer.Length;
 
@@ -168,9 +168,9 @@ namespace SoltaDor.Core.Commom
             var StructBuffer = new byte[Marshal.SizeOf(typeof(VelnorioStruct.THIRD_PARTY_GET_SERIAL))];
             fixed (byte* p = StructBuffer)
             {
-                var pGetChnInfo = (VelnorioStruct.THIRD_PARTY_GET_SERIAL*)p;
-                pGetChnInfo->m_dwGetSerialNum = 0;
-                pGetChnInfo->m_btResult = 0;
+                var pGetSerial = (VelnorioStruct.THIRD_PARTY_GET_SERIAL*)p;
+                pGetSerial->m_dwGetSerialNum = 0;
+                pGetSerial->m_btResult = 0;
             }
             Length += (uint)StructBuffer.Length;
 
@@ -221,11 +221,11 @@ namespace SoltaDor.Core.Commom
                 var pContinue = (VelnorioStruct.THIRD_PARTY_CONTINUE*)pReady;
                 pContinue->ChannelNum = (uint)Channels.Count;
 
-                ushort* pRead1 = (ushort*)(pContinue + 1);
+                ushort* pChannel = (ushort*)(pContinue + 1);
                 foreach (var item in Channels)
                 {
-                    *pRead1 = item;
-                    pRead1++;
+                    *pChannel = item;
+                    pChannel++;
                 }
             }
             Length += (uint)StructBuffer.Length;
@@ -246,11 +246,11 @@ namespace SoltaDor.Core.Commom
             uint Length = VelnorioHeadProtocol.GetPackBaseLength();
 
             var StructBuffer = new byte[Marshal.SizeOf(typeof(VelnorioStruct.THIRD_PARTY_RESUME))];
-            fixed (byte* Buffer = StructBuffer)
+            fixed (byte* p = StructBuffer)
             {
-                var reslumeStruct = (VelnorioStruct.THIRD_PARTY_RESUME*)Buffer;
-                reslumeStruct->dwIvChannelGlobalIndex = ChannelIndex;
-                reslumeStruct->ResumeAll = (byte)(AllResume ? 1 : 0);
+                var resumeStruct = (VelnorioStruct.THIRD_PARTY_RESUME*)p;
+                resumeStruct->dwIvChannelGlobalIndex = ChannelIndex;
+                resumeStruct->ResumeAll = (byte)(AllResume ? 1 : 0);
             }
             Length += (uint)StructBuffer.Length;
 
@@ -285,12 +285,12 @@ namespace SoltaDor.Core.Commom
             }
             fixed (byte* pReady = StructBuffer)
             {
-                var pContinue = (VelnorioStruct.THIRD_PARTY_UPDATE_PARAMETER*)pReady;
-                pContinue->ChannelCount = chanIndexList.Count;
-                pContinue->IsForAllChans = (byte)(isForAllChans ? 1 : 0);
-                pContinue->ParameterCount = parameters.Count;
+                var pUpdate = (VelnorioStruct.THIRD_PARTY_UPDATE_PARAMETER*)pReady;
+                pUpdate->ChannelCount = chanIndexList.Count;
+                pUpdate->IsForAllChans = (byte)(isForAllChans ? 1 : 0);
+                pUpdate->ParameterCount = parameters.Count;
 
-                VelnorioStruct.ParameterData* pReady1 = (VelnorioStruct.ParameterData*)(pContinue + 1);
+                VelnorioStruct.ParameterData* pReady1 = (VelnorioStruct.ParameterData*)(pUpdate + 1);
                 int paraIndex = 0;
                 foreach (var item in parameters)
                 {
@@ -341,14 +341,14 @@ namespace SoltaDor.Core.Commom
 
             fixed (byte* pReady = StructBuffer)
             {
-                var pContinue = (VelnorioStruct.THIRD_PARTY_CONVERT_TO_ANONYMOUS_OR_NAMED_TESTOBJECT*)pReady;
-                pContinue->ChannelCount = channelIndexList.Count;
-                pContinue->IsToAnonymous = (byte)(isToAnonymous ? 1 : 0);
-                pContinue->IsForAllChans = (byte)(isForAllChans ? 1 : 0);
+                var pConvert = (VelnorioStruct.THIRD_PARTY_CONVERT_TO_ANONYMOUS_OR_NAMED_TESTOBJECT*)pReady;
+                pConvert->ChannelCount = channelIndexList.Count;
+                pConvert->IsToAnonymous = (byte)(isToAnonymous ? 1 : 0);
+                pConvert->IsForAllChans = (byte)(isForAllChans ? 1 : 0);
 
                 if (!isForAllChans)
                 {
-                    ushort* pReady1 = (ushort*)(pContinue + 1);
+                    ushort* pReady1 = (ushort*)(pConvert + 1);
                     foreach (var item in channelIndexList)
                     {
                         *pReady1 = item;
@@ -430,11 +430,11 @@ namespace SoltaDor.Core.Commom
                 var pGetChnsData = (VelnorioStruct.THIRD_PARTY_GET_START_DATA*)pReady;
                 pGetChnsData->ChannelNum = (uint)Channels.Count;
 
-                ushort* pRead1 = (ushort*)(pGetChnsData + 1);
+                ushort* pChannel = (ushort*)(pGetChnsData + 1);
                 foreach (var item in Channels)
                 {
-                    *pRead1 = item;
-                    pRead1++;
+                    *pChannel = item;
+                    pChannel++;
                 }
             }
             Length += (uint)StructBuffer.Length;
@@ -462,11 +462,11 @@ namespace SoltaDor.Core.Commom
                 var pGetChnsData = (VelnorioStruct.THIRD_PARTY_GET_RESUME_DATA*)pReady;
                 pGetChnsData->ChannelNum = (uint)Channels.Count;
 
-                ushort* pRead1 = (ushort*)(pGetChnsData + 1);
+                ushort* pChannel = (ushort*)(pGetChnsData + 1);
                 foreach (var item in Channels)
                 {
-                    *pRead1 = item;
-                    pRead1++;
+                    *pChannel = item;
+                    pChannel++;
                 }
             }
             Length += (uint)StructBuffer.Length;
@@ -488,10 +488,6 @@ namespace SoltaDor.Core.Commom
             uint Length = VelnorioHeadProtocol.GetPackBaseLength();
 
             var StructBuffer = new byte[Marshal.SizeOf(typeof(VelnorioStruct.THIRD_PARTY_AUTOCALI_START_CODE))];
-            fixed (byte* p = StructBuffer)
-            {
-                var pConnect = (VelnorioStruct.THIRD_PARTY_AUTOCALI_START_CODE*)p;
-            }
             Length += (uint)StructBuffer.Length;
 
             var SendBuffer = SimpleWritePack(StructBuffer, VelnorioCommandCode.THIRD_PARTY_CMD_AUTOCALI_START_CODE, Length);
@@ -559,11 +555,11 @@ namespace SoltaDor.Core.Commom
                     VelnorioStruct.TEST_NAME_MAX_LENGHT_CONTAIN_ZERO - 1);
                 pStart->ChannelNum = (uint)Channels.Count;
 
-                ushort* pRead1 = (ushort*)(pStart + 1);
+                ushort* pChannel = (ushort*)(pStart + 1);
                 foreach (var item in Channels)
                 {
-                    *pRead1 = item;
-                    pRead1++;
+                    *pChannel = item;
+                    pChannel++;
                 }
             }
             Length += (uint)StructBuffer.Length;

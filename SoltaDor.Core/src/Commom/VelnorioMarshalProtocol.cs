@@ -55,21 +55,21 @@ namespace SoltaDor.Core.Commom
                     m_Bytes = newBytes;
                 }
                 int StartPos = 0;
-                List<VelnorioCommand> sendcmdlist = null;
+                List<VelnorioCommand> cmdList = null;
                 while (true)
                 {
 
-                    VelnorioCommand sendcmd;
-                    bool b = MakePack(socket, out sendcmd, StartPos, out int offset);
+                    VelnorioCommand cmd;
+                    bool b = MakePack(socket, out cmd, StartPos, out int offset);
                     StartPos += offset;
 
 
-                    if (sendcmd != null)
+                    if (cmd != null)
                     {
 
-                        if (sendcmdlist == null)
-                            sendcmdlist = new List<VelnorioCommand>();
-                        sendcmdlist.Add(sendcmd);
+                        if (cmdList == null)
+                            cmdList = new List<VelnorioCommand>();
+                        cmdList.Add(cmd);
                     }
                     if (!b)
                     {
@@ -90,7 +90,7 @@ namespace SoltaDor.Core.Commom
                         m_LastIndex = UnUseLength;
                     }
                 }
-                return sendcmdlist;
+                return cmdList;
             }
         }
 
