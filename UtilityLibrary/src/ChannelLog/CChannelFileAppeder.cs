@@ -285,7 +285,7 @@ namespace Velnorio.BelbeTec.VelnorioLibrarySolution.UtilityLibrary.ChannelLog
                     // This HResult takes the same rename-then-suffix step as a full file. Other
                     // IOExceptions and all other exceptions fall through to break, ending the
                     // attempt.
-                    if (ex.HResult == -2147024864)
+                    if (ex.HResult == (int)CFileCode.EFileCode.CannotAccessBecauseByAnother)
                     {
                         if (firstTry++ == 0 && description.LastID != data.LocalTime)
                         {

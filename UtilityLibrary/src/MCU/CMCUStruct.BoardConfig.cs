@@ -101,33 +101,24 @@ namespace Velnorio.BelbeTec.VelnorioLibrarySolution.UtilityLibrary.MCU
 
             public ST_AUX_SENSOR_CORE_INFO GetAuxSensorCoreInfo()
             {//获取辅助路温度传感器信息
-                ST_AUX_SENSOR_CORE_INFO tmp = new ST_AUX_SENSOR_CORE_INFO();
-                tmp = (ST_AUX_SENSOR_CORE_INFO)CStructTransform.BytesToStructMarshal(
+                return (ST_AUX_SENSOR_CORE_INFO)CStructTransform.BytesToStructMarshal(
                     m_arr,
                     (uint)m_arr.Length,
                     typeof(ST_AUX_SENSOR_CORE_INFO), 0);
-
-                return tmp;
             }
             public ST_UART_CHN_CORE_INFO GetUartChannelCoreInfo()
             {//获取辅助路串口信息
-                ST_UART_CHN_CORE_INFO tmp = new ST_UART_CHN_CORE_INFO();
-                tmp = (ST_UART_CHN_CORE_INFO)CStructTransform.BytesToStructMarshal(
+                return (ST_UART_CHN_CORE_INFO)CStructTransform.BytesToStructMarshal(
                     m_arr,
                     (uint)m_arr.Length,
                     typeof(ST_UART_CHN_CORE_INFO), 0);
-
-                return tmp;
             }
             public ST_I2C_CHN_CORE_INFO GetI2ChannelCoreInfo()
             {//获取辅助路I2C信息
-                ST_I2C_CHN_CORE_INFO tmp = new ST_I2C_CHN_CORE_INFO();
-                tmp = (ST_I2C_CHN_CORE_INFO)CStructTransform.BytesToStructMarshal(
+                return (ST_I2C_CHN_CORE_INFO)CStructTransform.BytesToStructMarshal(
                     m_arr,
                     (uint)m_arr.Length,
                     typeof(ST_I2C_CHN_CORE_INFO), 0);
-
-                return tmp;
             }
 
             public void SetAuxSensorCoreInfo(ST_AUX_SENSOR_CORE_INFO info)
@@ -936,7 +927,7 @@ namespace Velnorio.BelbeTec.VelnorioLibrarySolution.UtilityLibrary.MCU
 
             public void InitArray()
             {
-                m_fUD = new float[16];
+                m_fUD = new float[MAX_UD];
                 m_mvReset = new ST_SCHEDULE_VARIABLE[MAX_SEND_METAVARIABLE];
             }
         }

@@ -85,8 +85,8 @@ namespace Velnorio.BelbeTec.VelnorioLibrarySolution.UtilityLibrary.MCU
 
             public void InitArray()
             {
-                m_CAN_OutboundSignals = new ST_BMS_CFG_OutboundSignal[32];
-                m_CAN_OutboundMessages = new St_BMS_CFG_OutboundMessage[32];
+                m_CAN_OutboundSignals = new ST_BMS_CFG_OutboundSignal[MAX_CAN_BMS_OUTBOUNDSIGNAL];
+                m_CAN_OutboundMessages = new St_BMS_CFG_OutboundMessage[MAX_CAN_BMS_OUTBOUNDMESSAGE];
                 m_CAN_Signals = new ST_CAN_BMS_SIGNAL[MAX_CAN_BMS_SIGNAL];
             }
         };

@@ -401,7 +401,7 @@ namespace Velnorio.BelbeTec.VelnorioLibrarySolution.UtilityLibrary.MCU
 
             public int GlobleCount
             {
-                get { return Math.Min((int)m_boardCount, 8); }
+                get { return Math.Min((int)m_boardCount, MAX_BOARD_PER_AUXMCU); }
             }
 
             public ST_ABI_GLOBLE GetGloble(int index)
@@ -429,7 +429,7 @@ namespace Velnorio.BelbeTec.VelnorioLibrarySolution.UtilityLibrary.MCU
 
             public int GlobleCount
             {
-                get { return Math.Min((int)m_boardCount, 8); }
+                get { return Math.Min((int)m_boardCount, MAX_BOARD_PER_AUXMCU_BELBETEC); }
             }
 
             public ST_ABI_GLOBLE GetGloble(int index)

@@ -1275,9 +1275,8 @@ namespace Velnorio.BelbeTec.VelnorioLibrarySolution.UtilityLibrary.Utility
 
         public static bool HasStopPoint(int stopPointFlag)
         {
-            int mask = 0x0008_000; //for Channel item
-            bool hasStopOribject = (stopPointFlag & mask) == mask;
-            return hasStopOribject;
+            int mask = (int)CMCUStruct.DataFlag.STOP_POINT; //for Channel item
+            return (stopPointFlag & mask) == mask;
         }
     }
 }

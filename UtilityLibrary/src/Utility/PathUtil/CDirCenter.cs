@@ -1431,13 +1431,13 @@ namespace Velnorio.BelbeTec.VelnorioLibrarySolution.UtilityLibrary.Utility.PathU
 			{
 				switch (acim_device_type)
 				{
-					case 2:
+					case (int)EATTACHED_ACIM_DEVICE_TYPE.Gamry:
 						strRes = m_strGamryAcimIniFilePath;
 						break;
-					case 3:
+					case (int)EATTACHED_ACIM_DEVICE_TYPE.AutoLab:
 						strRes = m_strAutoLabAcimIniFilePath;
 						break;
-					case 1:
+					case (int)EATTACHED_ACIM_DEVICE_TYPE.Velnorio_ACIM:
 						strRes = m_strVelnorioAcimIniFilePath;
 						break;
 				}
@@ -1447,13 +1447,13 @@ namespace Velnorio.BelbeTec.VelnorioLibrarySolution.UtilityLibrary.Utility.PathU
 			{
 				switch (acim_device_type)
 				{
-					case 2:
+					case (int)EATTACHED_ACIM_DEVICE_TYPE.Gamry:
 						strRes = m_strGamryAcimDataFilePath;
 						break;
-					case 3:
+					case (int)EATTACHED_ACIM_DEVICE_TYPE.AutoLab:
 						strRes = m_strAutoLabAcimDataFilePath;
 						break;
-					case 1:
+					case (int)EATTACHED_ACIM_DEVICE_TYPE.Velnorio_ACIM:
 						strRes = m_strVelnorioAcimDataFilePath;
 						break;
 				}

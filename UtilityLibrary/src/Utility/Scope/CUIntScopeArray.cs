@@ -102,7 +102,7 @@ namespace Velnorio.BelbeTec.VelnorioLibrarySolution.UtilityLibrary.Utility.Scope
 			_info = new ItemInfo();
 			_info.ScopeIdx = -1;
 			// INVALID_VALUE is never inside a range, so it is rejected before the scan.
-			if (_value == uint.MaxValue) return false;
+			if (_value == CUIntScope.INVALID_VALUE) return false;
 			int index = FindIdx(_value);
 			if (index == -1) return false;
 			_info.ScopeIdx = index;
