@@ -45,7 +45,7 @@ namespace Velnorio.BelbeTec.VelnorioLibrarySolution.UtilityLibrary.Utility
             // 我就用bias 配合夏令事件得到了activeTimeBias
 
             TimeZoneInformation tzi;
-            int flag = GetTimeZoneInformation(out tzi);
+            GetTimeZoneInformation(out tzi);
 
 
             if (!System.TimeZone.CurrentTimeZone.IsDaylightSavingTime(DateTime.Now) || 0 == tzi.daylightBias)
@@ -88,8 +88,7 @@ namespace Velnorio.BelbeTec.VelnorioLibrarySolution.UtilityLibrary.Utility
             }            
             // 得到起始计算时间，发现不加这一小时偏移的话，就不准确了
             // 附加知识下，TimeZone.CurrentTimeZone.UtcOffset.TotalHours 这个貌似不是纯粹的时区
-            DateTime dt = TimeZone.CurrentTimeZone.ToLocalTime(new DateTime(1970, 1, 1, 0, 0, 0).AddHours(dTimeOffset));
-            return dt;
+            return TimeZone.CurrentTimeZone.ToLocalTime(new DateTime(1970, 1, 1, 0, 0, 0).AddHours(dTimeOffset));
         }
 
     }

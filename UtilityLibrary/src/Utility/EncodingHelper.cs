@@ -11,14 +11,12 @@ namespace Velnorio.BelbeTec.VelnorioLibrarySolution.UtilityLibrary.Utility
     {
         public static byte[] EncodingStringToBytes(string s)
         {
-            byte[] result = System.Text.Encoding.UTF8.GetBytes(s);
-            return result;
+            return System.Text.Encoding.UTF8.GetBytes(s);
         }
 
         public static string GetStringFromBytes(byte[] bytes)
         {
-            string result = System.Text.Encoding.UTF8.GetString(bytes);
-            return result;
+            return System.Text.Encoding.UTF8.GetString(bytes);
         }
 
         /// <summary>
