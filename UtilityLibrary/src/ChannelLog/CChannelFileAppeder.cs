@@ -414,11 +414,11 @@ namespace Velnorio.BelbeTec.VelnorioLibrarySolution.UtilityLibrary.ChannelLog
         /// LastID. Any failure, such as a missing directory, is swallowed, and LastID keeps
         /// whatever was found so far.
         /// </summary>
-        private void FromDiskInitFileDesc(CFileDescription[] src, int startChannel, int resetChannelCount)
+        private void FromDiskInitFileDesc(CFileDescription[] dest, int startChannel, int resetChannelCount)
         {
             DateTime now = DateTime.Now;
             for (int i = 0; i < resetChannelCount; ++i)
-                src[i + startChannel] = new CFileDescription();
+                dest[i + startChannel] = new CFileDescription();
 
             try
             {
@@ -447,9 +447,9 @@ namespace Velnorio.BelbeTec.VelnorioLibrarySolution.UtilityLibrary.ChannelLog
                     }
 
                     // Timestamps later than the scan time are never taken as LastID.
-                    if (idTime > src[nChannelIndex].LastID && idTime <= now)
+                    if (idTime > dest[nChannelIndex].LastID && idTime <= now)
                     {
-                        src[nChannelIndex].LastID = idTime;
+                        dest[nChannelIndex].LastID = idTime;
                     }
                 }
             }

@@ -247,7 +247,7 @@ namespace Velnorio.BelbeTec.VelnorioLibrarySolution.UtilityLibrary.Utility
         public bool SkipWord()
         {
             SkipOne();
-            int indexEnd = Position;
+            int indexStart = Position;
             // 寻找指针位置当前字符串单词结束位置
             while (true)
             {
@@ -258,8 +258,7 @@ namespace Velnorio.BelbeTec.VelnorioLibrarySolution.UtilityLibrary.Utility
                 }
                 ++Position;
             }
-            bool bSuccess = !(indexEnd == Position);
-            return bSuccess;
+            return indexStart != Position;
         }
 
         /// <summary>
@@ -272,7 +271,7 @@ namespace Velnorio.BelbeTec.VelnorioLibrarySolution.UtilityLibrary.Utility
             SkipOne();
             int indexStart = Position;
             char ch;
-            int indexEnd;
+            int length;
 
             // 寻找指针位置当前字符串单词结束位置
             while (true)
@@ -284,10 +283,10 @@ namespace Velnorio.BelbeTec.VelnorioLibrarySolution.UtilityLibrary.Utility
                 }
                 ++Position;
             }
-            indexEnd = Position - indexStart;
-            if (indexEnd > 0)  // 判断读取到的字符长度是否大于0
+            length = Position - indexStart;
+            if (length > 0)  // 判断读取到的字符长度是否大于0
             {
-                vaule = m_strContent.Substring(indexStart, indexEnd);
+                vaule = m_strContent.Substring(indexStart, length);
             }
             else
             {
