@@ -546,73 +546,34 @@ namespace Velnorio.BelbeTec.VelnorioLibrarySolution.UtilityLibrary.INI
         }
         public void Save(TextWriter tw)
         {
-            if (m_savePath.Count == 0)
+            foreach (var sectionName in m_savePath)
             {
-                foreach (var iniSection in m_ini)
-                {
-                    var sectionName = iniSection.Key;
-                    tw.Write('[');
-                    tw.Write(sectionName);
-                    tw.Write(']');
-                    tw.Write(Environment.NewLine);
+                tw.Write('[');
+                tw.Write(sectionName);
+                tw.Write(']');
+                tw.Write(Environment.NewLine);
 
-                    WriteKeysContent(tw, iniSection.Value);
+                WriteKeysContent(tw, m_ini[sectionName]);
 
-                    tw.Write(Environment.NewLine);
-                }
-            }
-            else
-            {
-                foreach (var sectionName in m_savePath)
-                {
-                    tw.Write('[');
-                    tw.Write(sectionName);
-                    tw.Write(']');
-                    tw.Write(Environment.NewLine);
-
-                    WriteKeysContent(tw, m_ini[sectionName]);
-
-                    tw.Write(Environment.NewLine);
-                }
+                tw.Write(Environment.NewLine);
             }
         }
 
         private void Save(BinaryWriter _bw)
         {
-            if (m_savePath.Count == 0)
+            foreach (var sectionName in m_savePath)
             {
-                foreach (var iniSection in m_ini)
+                _bw.Write((byte)'[');
+                for (int i = 0; i < sectionName.Length; i++)
                 {
-                    var sectionName = iniSection.Key;
-                    _bw.Write((byte)'[');
-                    for (int i = 0; i < sectionName.Length; i++)
-                    {
-                        _bw.Write((byte)sectionName[i]);
-                    }
-                    _bw.Write((byte)']');
-                    _bw.Write(newLine);
-
-                    WriteKeysContent(_bw, iniSection.Value);
-
-                    _bw.Write(newLine);
+                    _bw.Write((byte)sectionName[i]);
                 }
-            }
-            else
-            {
-                foreach (var sectionName in m_savePath)
-                {
-                    _bw.Write((byte)'[');
-                    for (int i = 0; i < sectionName.Length; i++)
-                    {
-                        _bw.Write((byte)sectionName[i]);
-                    }
-                    _bw.Write((byte)']');
-                    _bw.Write(newLine);
+                _bw.Write((byte)']');
+                _bw.Write(newLine);
 
-                    WriteKeysContent(_bw, m_ini[sectionName]);
+                WriteKeysContent(_bw, m_ini[sectionName]);
 
-                    _bw.Write(newLine);
-                }
+                _bw.Write(newLine);
             }
         }
 
