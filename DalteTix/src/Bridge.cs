@@ -122,12 +122,7 @@ namespace DalteTix
                 }
 
                 //Wait for Connection.
-                if (!eventConnect.WaitOne(50000))
-                {
-                    m_bConnected = false;
-                }
-
-                if (!m_bConnected)
+                if (!eventConnect.WaitOne(50000) || !m_bConnected)
                 {
                     ((IBridge)this).Disconnect();
                     return false;
