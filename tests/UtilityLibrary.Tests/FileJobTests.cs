@@ -151,7 +151,7 @@ namespace UtilityLibrary.Tests
 
         private static string[] WaitForFiles(string folder, int count)
         {
-            for (int i = 0; i < 100 && Directory.GetFiles(folder).Length < count; i++)
+            for (int i = 0; i < 100 && (!Directory.Exists(folder) || Directory.GetFiles(folder).Length < count); i++)
                 Thread.Sleep(50);
             Thread.Sleep(100);
             return Directory.GetFiles(folder).Select(Path.GetFileName).OrderBy(n => n).ToArray();
@@ -163,6 +163,7 @@ namespace UtilityLibrary.Tests
             using (var dir = new TempDir())
             {
                 CDirCenter dirs = InFolder(dir.Path, () => new CDirCenter(dir.Path));
+                Directory.Delete(dirs.ChannelsTestSettingCache);
                 var time = new DateTime(2024, 5, 6, 7, 8, 9);
                 using (var log = new CChannelTestSettingLog(dirs))
                 {
@@ -218,6 +219,7 @@ namespace UtilityLibrary.Tests
 
         [Theory]
         [InlineData("a/../b", CFileCode.EFileCode.InvalidArg)]
+        [InlineData("a\\..\\..\\b", CFileCode.EFileCode.InvalidArg)]
         [InlineData("./a/b", CFileCode.EFileCode.SuccessNewest)]
         public void CheckRelativePathSafeRefusesParentFolders(string path, CFileCode.EFileCode code)
         {

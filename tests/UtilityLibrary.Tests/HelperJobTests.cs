@@ -118,10 +118,13 @@ namespace UtilityLibrary.Tests
         }
 
         [Fact]
-        public void StringToSecondRefusesBadText()
+        public void TimeTextsRefuseBadTextAndUnallowedNegatives()
         {
             Assert.False(CUtil.StringToSecond("1:2:3:4:5", out _));
             Assert.False(CUtil.StringToSecond("a:10", out _));
+            Assert.False(CUtil.StringToTimeSpan("-1:00", out _));
+            Assert.True(CUtil.StringToTimeSpan("-1:00", out TimeSpan negative, allowNegative: true));
+            Assert.Equal(TimeSpan.FromMinutes(-1), negative);
         }
 
         [Fact]

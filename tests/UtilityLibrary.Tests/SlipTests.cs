@@ -130,6 +130,41 @@ namespace UtilityLibrary.Tests
             Assert.False(CCompareHelper.CompareProperties(new Lists { Numbers = new[] { 1, 2 } }, new Lists { Numbers = new[] { 1, 3 } }, typeof(Lists)));
             Assert.True(CCompareHelper.CompareProperties(new Lists { Numbers = new[] { 1, 2 }, Items = new List<int> { 4 } },
                 new Lists { Numbers = new[] { 1, 2 }, Items = new List<int> { 4 } }, typeof(Lists)));
+            Assert.True(CCompareHelper.CompareProperties(new Lists(), new Lists(), typeof(Lists)));
+        }
+
+        public class Record
+        {
+            public DateTime When;
+            public string[] Names;
+        }
+
+        [Fact]
+        public void CompareFieldsSeesDatesAndStringElements()
+        {
+            var a = new Record { When = new DateTime(2024, 1, 1), Names = new[] { "abc" } };
+            Assert.False(CCompareHelper.CompareFields(a, new Record { When = new DateTime(2025, 6, 7), Names = new[] { "abc" } }, typeof(Record)));
+            Assert.False(CCompareHelper.CompareFields(a, new Record { When = a.When, Names = new[] { "axy" } }, typeof(Record)));
+            Assert.True(CCompareHelper.CompareFields(a, new Record { When = a.When, Names = new[] { "abc" } }, typeof(Record)));
+        }
+
+        public class Base
+        {
+            private int m_id;
+            public int Id { get => m_id; set => m_id = value; }
+        }
+
+        public class Derived : Base
+        {
+            public int[][] Rows;
+        }
+
+        [Fact]
+        public void DeepCopyFieldsCopiesJaggedArraysAndBasePrivateFields()
+        {
+            var copy = CUtil.DeepCopyFields(new Derived { Id = 7, Rows = new[] { new[] { 1 }, new[] { 2, 3 } } });
+            Assert.Equal(7, copy.Id);
+            Assert.Equal(3, copy.Rows[1][1]);
         }
 
         private sealed class FixedDate : RollingFileAppender.IDateTime

@@ -226,8 +226,7 @@ namespace SoltaDor.Core.Control
                     if (m_waitUpdateAutoResetEvent == null)
                         break;
                     OnGetMetaVariablesFeedBack(cmd as VelnorioCommandGetMetaVariablesFeed);
-                    if (m_waitUpdateAutoResetEvent != null)
-                        m_waitUpdateAutoResetEvent.Set();
+                    m_waitUpdateAutoResetEvent?.Set();
                     break;
                 case VelnorioCommandCode.THIRD_PARTY_SET_INTERVALTIME_LOGDATA_FEEDBACK:
                     OnSetIntervalTimeLogDataFeedBack(cmd as VelnorioCommandSetIntervalTimeLogDataFeed); break;

@@ -267,13 +267,18 @@ namespace Velnorio.BelbeTec.VelnorioLibrarySolution.UtilityLibrary.ChannelLog
                 }
                 catch (UnauthorizedAccessException)
                 {
-                    // Access denied moves on to the next numeric suffix.
+                    // Access denied to an existing name moves on to the next numeric suffix; a
+                    // new file refused by the directory ends the attempt, as every suffix would be.
+                    string refusedPath = DirCenter.GetChannelsTestSettingCacheFullPath(fileName);
+                    if (!File.Exists(refusedPath) && !Directory.Exists(refusedPath))
+                        break;
                     postIndex++;
                     continue;
                 }
                 catch (DirectoryNotFoundException)
                 {
-                    // A missing directory or file retries the same name.
+                    // A missing directory is created, then the same name is tried again.
+                    Directory.CreateDirectory(DirCenter.ChannelsTestSettingCache);
                     continue;
                 }
                 catch (FileNotFoundException)

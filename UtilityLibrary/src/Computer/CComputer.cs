@@ -182,14 +182,14 @@ namespace Velnorio.BelbeTec.VelnorioLibrarySolution.UtilityLibrary.Computer
                 // Only the first instance is read; the break leaves the loop right after it.
                 foreach (ManagementObject mo in moSearcher.Get())
                 {
-                    // Caption holds the product name of the installed Windows edition, and this is
-                    // the value the method returns.
+                    // Caption holds the product name of the installed Windows edition;
+                    // OSArchitecture holds the system type, the value the method returns.
                     strName = mo["Caption"].ToString();
                     strSysType = mo["OSArchitecture"].ToString();
                     break;
                 }
             }
-            return strName;
+            return strSysType;
         }
 
         /// <summary>

@@ -195,6 +195,8 @@ namespace Velnorio.BelbeTec.VelnorioLibrarySolution.UtilityLibrary.Utility
                         {
                             Array array1 = aProp.GetValue(obj1) as Array;
                             Array array2 = aProp.GetValue(obj2) as Array;
+                            if (array1 == null && array2 == null)
+                                continue;
 
                             if (array1.Length != array2.Length)
                             {
@@ -244,7 +246,7 @@ namespace Velnorio.BelbeTec.VelnorioLibrarySolution.UtilityLibrary.Utility
 
                 Type t = type;
 
-                if (type == typeof(System.Net.IPAddress))
+                if (type == typeof(System.Net.IPAddress) || type == typeof(String))
                 {
                     if (!obj1.Equals(obj2))
                     {
@@ -287,7 +289,7 @@ namespace Velnorio.BelbeTec.VelnorioLibrarySolution.UtilityLibrary.Utility
                     }
                     else if (IsCanCompare(aField.FieldType))
                     {
-                        if (aField.FieldType.FullName != typeof(String).FullName)
+                        if (aField.FieldType.IsPrimitive || aField.FieldType == typeof(Decimal))
                         {
                             var s1 = String.Format("{0:g12}", aFieldValue1);
                             var s2 = String.Format("{0:g12}", aFieldValue2);

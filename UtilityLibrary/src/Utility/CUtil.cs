@@ -305,8 +305,7 @@ namespace Velnorio.BelbeTec.VelnorioLibrarySolution.UtilityLibrary.Utility
             Type type = obj.GetType();
             if (type.IsArray)
             {
-                String arrayType = type.FullName.Replace("[]", string.Empty);
-                Type elementType = type.Assembly.GetType(arrayType);
+                Type elementType = type.GetElementType();
 
                 var copyObj = Array.CreateInstance(elementType, ((Array)obj).Length);
                 Array objArray = obj as Array;
@@ -340,9 +339,9 @@ namespace Velnorio.BelbeTec.VelnorioLibrarySolution.UtilityLibrary.Utility
             else if (type.IsClass)
             {
                 Object retval = Activator.CreateInstance(obj.GetType());
-                FieldInfo[] fields = type.GetFields(BindingFlags.Public |
-                            BindingFlags.NonPublic | BindingFlags.Instance);
-                foreach (FieldInfo field in fields)
+                for (Type fieldsType = type; fieldsType != null; fieldsType = fieldsType.BaseType)
+                foreach (FieldInfo field in fieldsType.GetFields(BindingFlags.Public |
+                            BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly))
                 {
                     Object fieldValue = field.GetValue(obj);
                     if (fieldValue == null || field.FieldType.IsSubclassOf(typeof(Delegate)))

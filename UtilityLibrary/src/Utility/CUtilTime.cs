@@ -173,7 +173,7 @@ namespace Velnorio.BelbeTec.VelnorioLibrarySolution.UtilityLibrary.Utility
         public static bool StringToTimeSpan(string timeValue, out TimeSpan timeSpan, double clampPositiveValue = double.MaxValue, bool allowNegative = false)
         {
             double dResult;
-            if (!StringToSecond(timeValue, out dResult))
+            if (!StringToSecond(timeValue, out dResult) || (dResult < 0 && !allowNegative))
             {
                 timeSpan = TimeSpan.Zero;
                 return false;

@@ -1279,7 +1279,7 @@ namespace Velnorio.BelbeTec.VelnorioLibrarySolution.UtilityLibrary.Utility.PathU
                         break;
                     // ..
                     default:
-                        if(ch == '/')
+                        if(ch == '/' || ch == '\\')
                             return new KeyValuePair<CFileCode.EFileCode, string>(CFileCode.EFileCode.InvalidArg, "Contains the illegal text '.. /'.");
                         if(ch != '.')
                             state = 0;
