@@ -216,10 +216,10 @@ namespace Velnorio.BelbeTec.VelnorioLibrarySolution.UtilityLibrary.ChannelLog
             while (true)
             {
                 string fileName = MakeFileName(data.ChannelIndex, description.LastID, postIndex);
+                string filePath = DirCenter.GetChannelsTestSettingCacheFullPath(fileName);
 
                 try
                 {
-                    string filePath = DirCenter.GetChannelsTestSettingCacheFullPath(fileName);
                     FileInfo info = new FileInfo(filePath);
                     if (info.Exists)
                     {
@@ -269,8 +269,7 @@ namespace Velnorio.BelbeTec.VelnorioLibrarySolution.UtilityLibrary.ChannelLog
                 {
                     // Access denied to an existing name moves on to the next numeric suffix; a
                     // new file refused by the directory ends the attempt, as every suffix would be.
-                    string refusedPath = DirCenter.GetChannelsTestSettingCacheFullPath(fileName);
-                    if (!File.Exists(refusedPath) && !Directory.Exists(refusedPath))
+                    if (!File.Exists(filePath) && !Directory.Exists(filePath))
                         break;
                     postIndex++;
                     continue;
